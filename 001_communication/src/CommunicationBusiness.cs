@@ -50,12 +50,12 @@ namespace communication
         int ErrorCode = 0;
         string ErrorMsg = "";
         Protocol ProtocolObj;
-        USBHIDControl.communication communicationObj;
+        communication communicationObj;
 
         public CommunicationBusiness()
         {
             ProtocolObj = new Protocol();
-            communicationObj = new USBHIDControl.communication();
+            communicationObj = new communication();
         }
 
       
@@ -112,7 +112,7 @@ namespace communication
             }
 
             byte[] bSendBuf = null;
-            if (ProtocolObj.MakeFrame_Cmd_Touch_setting(iSetValue, ref bSendBuf, ref oErrorCode, ref oErrorMsg) == false)
+            if (ProtocolObj.MakeFrame_Cmd_Touch_setting(iSetValue, out bSendBuf, out oErrorCode, out oErrorMsg) == false)
             {
                 return false;
             }
@@ -126,7 +126,7 @@ namespace communication
 
             byte orderMask = 0x00;
             int Cmd_back_policy = -1;
-            if (ProtocolObj.Cmd_Back_Analysis(bReciveBuf, ref orderMask, ref Cmd_back_policy, ref oErrorCode, ref oErrorMsg) == false)
+            if (ProtocolObj.Cmd_Back_Analysis(bReciveBuf, out orderMask, out Cmd_back_policy, out oErrorCode, out oErrorMsg) == false)
             {
                 return false;
             }
@@ -165,7 +165,7 @@ namespace communication
             }
 
             byte[] bSendBuf = null;
-            if (ProtocolObj.MakeFrame_Cmd_Touch_AjustParameter(iSetValue, ref bSendBuf, ref oErrorCode, ref oErrorMsg) == false)
+            if (ProtocolObj.MakeFrame_Cmd_Touch_AjustParameter(iSetValue, out bSendBuf, out oErrorCode, out oErrorMsg) == false)
             {
                 return false;
             }
@@ -179,7 +179,7 @@ namespace communication
 
             byte orderMask = 0x00;
             int Cmd_back_policy = -1;
-            if (ProtocolObj.Cmd_Back_Analysis(bReciveBuf, ref orderMask, ref Cmd_back_policy, ref oErrorCode, ref oErrorMsg) == false)
+            if (ProtocolObj.Cmd_Back_Analysis(bReciveBuf, out orderMask, out Cmd_back_policy, out oErrorCode, out oErrorMsg) == false)
             {
                 return false;
             }
@@ -214,7 +214,7 @@ namespace communication
             }
 
             byte[] bSendBuf = null;
-            if (ProtocolObj.MakeFrame_cmd_touch_AjustParameter_ReadStatus(ref bSendBuf) == false)
+            if (ProtocolObj.MakeFrame_cmd_touch_AjustParameter_ReadStatus(out bSendBuf) == false)
             {
                 return false;
             }
@@ -228,7 +228,7 @@ namespace communication
 
             byte orderMask = 0x00;
             int Cmd_back_policy = -1;
-            if (ProtocolObj.Cmd_Back_Analysis(bReciveBuf, ref orderMask, ref Cmd_back_policy, ref oErrorCode, ref oErrorMsg) == false)
+            if (ProtocolObj.Cmd_Back_Analysis(bReciveBuf, out orderMask, out Cmd_back_policy, out oErrorCode, out oErrorMsg) == false)
             {
                 return false;
             }
@@ -273,7 +273,7 @@ namespace communication
             }
 
             byte[] bSendBuf = null;
-            if (ProtocolObj.MakeFrame_cmd_touch_AjustParameterResult(ref bSendBuf) == false)
+            if (ProtocolObj.MakeFrame_cmd_touch_AjustParameterResult(out bSendBuf) == false)
             {
                 return false;
             }
@@ -329,7 +329,7 @@ namespace communication
             }
 
             byte[] bSendBuf = null;
-            if (ProtocolObj.MakeFrame_cmd_touch_singlechannel_start(iSetValue, TKChannelNum, ref bSendBuf, ref oErrorCode, ref oErrorMsg) == false)
+            if (ProtocolObj.MakeFrame_cmd_touch_singlechannel_start(iSetValue, TKChannelNum, out bSendBuf, out oErrorCode, out oErrorMsg) == false)
             {
                 return false;
             }
@@ -343,7 +343,7 @@ namespace communication
 
             byte orderMask = 0x00;
             int Cmd_back_policy = -1;
-            if (ProtocolObj.Cmd_Back_Analysis(bReciveBuf, ref orderMask, ref Cmd_back_policy, ref oErrorCode, ref oErrorMsg) == false)
+            if (ProtocolObj.Cmd_Back_Analysis(bReciveBuf, out orderMask, out Cmd_back_policy, out oErrorCode, out oErrorMsg) == false)
             {
                 return false;
             }
@@ -380,7 +380,7 @@ namespace communication
             }
 
             byte[] bSendBuf = null;
-            if (ProtocolObj.MakeFrame_cmd_touch_singlechannel_read(ref bSendBuf) == false)
+            if (ProtocolObj.MakeFrame_cmd_touch_singlechannel_read(out bSendBuf) == false)
             {
                 return false;
             }
@@ -427,7 +427,7 @@ namespace communication
             }
 
             byte[] bSendBuf = null;
-            if (ProtocolObj.MakeFrame_cmd_touch_singlechannel_stop(ref bSendBuf) == false)
+            if (ProtocolObj.MakeFrame_cmd_touch_singlechannel_stop(out bSendBuf) == false)
             {
                 return false;
             }
@@ -441,7 +441,7 @@ namespace communication
 
             byte orderMask = 0x00;
             int Cmd_back_policy = -1;
-            if (ProtocolObj.Cmd_Back_Analysis(bReciveBuf, ref orderMask, ref Cmd_back_policy, ref oErrorCode, ref oErrorMsg) == false)
+            if (ProtocolObj.Cmd_Back_Analysis(bReciveBuf, out orderMask, out Cmd_back_policy, out oErrorCode, out oErrorMsg) == false)
             {
                 return false;
             }
@@ -485,7 +485,7 @@ namespace communication
             }
 
             byte[] bSendBuf = null;
-            if (ProtocolObj.MakeFrame_cmd_touch_singlechannel_stop(ref bSendBuf) == false)
+            if (ProtocolObj.MakeFrame_cmd_touch_singlechannel_stop(out bSendBuf) == false)
             {
                 return false;
             }
@@ -499,7 +499,7 @@ namespace communication
 
             byte orderMask = 0x00;
             int Cmd_back_policy = -1;
-            if (ProtocolObj.Cmd_Back_Analysis(bReciveBuf, ref orderMask, ref Cmd_back_policy, ref oErrorCode, ref oErrorMsg) == false)
+            if (ProtocolObj.Cmd_Back_Analysis(bReciveBuf, out orderMask, out Cmd_back_policy, out oErrorCode, out oErrorMsg) == false)
             {
                 return false;
             }
@@ -544,7 +544,7 @@ namespace communication
             }
 
             byte[] bSendBuf = null;
-            if (ProtocolObj.MakeFrame_cmd_touch_keydiagnosis_setting(iSetValue, TKChannelNum, ref bSendBuf, ref oErrorCode, ref oErrorMsg) == false)
+            if (ProtocolObj.MakeFrame_cmd_touch_keydiagnosis_setting(iSetValue, TKChannelNum, out bSendBuf, out oErrorCode, out oErrorMsg) == false)
             {
                 return false;
             }
@@ -558,7 +558,7 @@ namespace communication
 
             byte orderMask = 0x00;
             int Cmd_back_policy = -1;
-            if (ProtocolObj.Cmd_Back_Analysis(bReciveBuf, ref orderMask, ref Cmd_back_policy, ref oErrorCode, ref oErrorMsg) == false)
+            if (ProtocolObj.Cmd_Back_Analysis(bReciveBuf, out orderMask, out Cmd_back_policy, out oErrorCode, out oErrorMsg) == false)
             {
                 return false;
             }
@@ -595,7 +595,7 @@ namespace communication
             }
 
             byte[] bSendBuf = null;
-            if (ProtocolObj.MakeFrame_cmd_touch_keydiagnosis_start(TKchannelcount, ref bSendBuf) == false)
+            if (ProtocolObj.MakeFrame_cmd_touch_keydiagnosis_start(TKchannelcount, out bSendBuf) == false)
             {
                 return false;
             }
@@ -609,7 +609,7 @@ namespace communication
 
             byte orderMask = 0x00;
             int Cmd_back_policy = -1;
-            if (ProtocolObj.Cmd_Back_Analysis(bReciveBuf, ref orderMask, ref Cmd_back_policy, ref oErrorCode, ref oErrorMsg) == false)
+            if (ProtocolObj.Cmd_Back_Analysis(bReciveBuf, out orderMask, out Cmd_back_policy, out oErrorCode, out oErrorMsg) == false)
             {
                 return false;
             }
@@ -647,7 +647,7 @@ namespace communication
             }
 
             byte[] bSendBuf = null;
-            if (ProtocolObj.MakeFrame_cmd_touch_keydiagnosis_read(ref bSendBuf) == false)
+            if (ProtocolObj.MakeFrame_cmd_touch_keydiagnosis_read(out bSendBuf) == false)
             {
                 return false;
             }
@@ -701,7 +701,7 @@ namespace communication
             }
 
             byte[] bSendBuf = null;
-            if (ProtocolObj.MakeFrame_cmd_touch_keydiagnosis_stop(ref bSendBuf) == false)
+            if (ProtocolObj.MakeFrame_cmd_touch_keydiagnosis_stop(out bSendBuf) == false)
             {
                 return false;
             }
@@ -715,7 +715,7 @@ namespace communication
 
             byte orderMask = 0x00;
             int Cmd_back_policy = -1;
-            if (ProtocolObj.Cmd_Back_Analysis(bReciveBuf, ref orderMask, ref Cmd_back_policy, ref oErrorCode, ref oErrorMsg) == false)
+            if (ProtocolObj.Cmd_Back_Analysis(bReciveBuf, out orderMask, out Cmd_back_policy, out oErrorCode, out oErrorMsg) == false)
             {
                 return false;
             }
@@ -751,7 +751,7 @@ namespace communication
             }
 
             byte[] bSendBuf = null;
-            if (ProtocolObj.MakeFrame_cmd_touch_keystatus_Stop(type, ref bSendBuf) == false)
+            if (ProtocolObj.MakeFrame_cmd_touch_keystatus_Stop(type, out bSendBuf) == false)
             {
                 return false;
             }
@@ -765,7 +765,7 @@ namespace communication
 
             byte orderMask = 0x00;
             int Cmd_back_policy = -1;
-            if (ProtocolObj.Cmd_Back_Analysis(bReciveBuf, ref orderMask, ref Cmd_back_policy, ref oErrorCode, ref oErrorMsg) == false)
+            if (ProtocolObj.Cmd_Back_Analysis(bReciveBuf, out orderMask, out Cmd_back_policy, out oErrorCode, out oErrorMsg) == false)
             {
                 return false;
             }
@@ -811,7 +811,7 @@ namespace communication
             }
 
             byte[] bSendBuf = null;
-            if (ProtocolObj.MakeFrame_cmd_touch_keystatus_Start(type,ref bSendBuf) == false)
+            if (ProtocolObj.MakeFrame_cmd_touch_keystatus_Start(type,out bSendBuf) == false)
             {
                 return false;
             }
@@ -825,7 +825,7 @@ namespace communication
 
             byte orderMask = 0x00;
             int Cmd_back_policy = -1;
-            if (ProtocolObj.Cmd_Back_Analysis(bReciveBuf, ref orderMask, ref Cmd_back_policy, ref oErrorCode, ref oErrorMsg) == false)
+            if (ProtocolObj.Cmd_Back_Analysis(bReciveBuf, out orderMask, out Cmd_back_policy, out oErrorCode, out oErrorMsg) == false)
             {
                 return false;
             }
@@ -866,7 +866,7 @@ namespace communication
             }
 
             byte[] bSendBuf = null;
-            if (ProtocolObj.MakeFrame_cmd_touch_keystatus_read(ref bSendBuf) == false)
+            if (ProtocolObj.MakeFrame_cmd_touch_keystatus_read(out bSendBuf) == false)
             {
                 return false;
             }
@@ -880,7 +880,7 @@ namespace communication
 
             byte orderMask = 0x00;
             int Cmd_back_policy = -1;
-            if (ProtocolObj.Cmd_Back_Analysis(bReciveBuffer, ref orderMask, ref Cmd_back_policy, ref oErrorCode, ref oErrorMsg) == false)
+            if (ProtocolObj.Cmd_Back_Analysis(bReciveBuffer, out orderMask, out Cmd_back_policy, out oErrorCode, out oErrorMsg) == false)
             {
                 return false;
             }
@@ -916,6 +916,155 @@ namespace communication
             return false;
         }
 
+        public bool cmd_touch_keystatus_read_ex(int DelayTimeSeconds, out byte[] bReciveBuf, byte groupno, byte type, ushort voltage, out int oErrorCode, out string oErrorMsg)
+        {
+            oErrorCode = 0;
+            oErrorMsg = "";
+            bReciveBuf = null;
+            //打开usb
+            if (OpenUsbDev() == false)
+            {
+                oErrorCode = ErrorCode;
+                oErrorMsg = ErrorMsg;
+                return false;
+            }
+
+            if (DelayTimeSeconds > 10)
+            {
+                DelayTimeSeconds = 10;
+            }
+
+            byte[] bSendBuf = null;
+            if (ProtocolObj.MakeFrame_cmd_touch_keystatus_readEx(out bSendBuf, type, groupno, voltage) == false)
+            {
+                return false;
+            }
+
+            if (communicationObj.SendAndRecive(bSendBuf, DelayTimeSeconds, out bReciveBuf, out oErrorCode, out oErrorMsg) == false)
+            {
+                return false;
+            }
+
+            byte orderMask = 0x00;
+            int Cmd_back_policy = -1;
+            if (ProtocolObj.Cmd_Back_Analysis(bReciveBuf, out orderMask, out Cmd_back_policy, out oErrorCode, out oErrorMsg) == false)
+            {
+                return false;
+            }
+
+            // This frame is an A0 sub-command, so the board answers with the setting command byte.
+            if (orderMask == Cmd_touch_setting && Cmd_back_policy == 0)
+            {
+                return true;
+            }
+
+            if (Cmd_back_policy == 1)
+            {
+                oErrorCode = 99;
+            }
+
+            return false;
+        }
+
+        public bool cmd_touch_keystatus_read_ex(int DelayTimeSeconds, out byte[] bReciveBuf, byte groupno, out int oErrorCode, out string oErrorMsg)
+        {
+            oErrorCode = 0;
+            oErrorMsg = "";
+            bReciveBuf = null;
+            //打开usb
+            if (OpenUsbDev() == false)
+            {
+                oErrorCode = ErrorCode;
+                oErrorMsg = ErrorMsg;
+                return false;
+            }
+
+            if (DelayTimeSeconds > 10)
+            {
+                DelayTimeSeconds = 10;
+            }
+
+            byte[] bSendBuf = null;
+            if (ProtocolObj.MakeFrame_cmd_touch_keystatus_readEx(out bSendBuf, groupno) == false)
+            {
+                return false;
+            }
+
+            if (communicationObj.SendAndRecive(bSendBuf, DelayTimeSeconds, out bReciveBuf, out oErrorCode, out oErrorMsg) == false)
+            {
+                return false;
+            }
+
+            byte orderMask = 0x00;
+            int Cmd_back_policy = -1;
+            if (ProtocolObj.Cmd_Back_Analysis(bReciveBuf, out orderMask, out Cmd_back_policy, out oErrorCode, out oErrorMsg) == false)
+            {
+                return false;
+            }
+
+            // The group select goes out as an A4 frame and is answered as one.
+            if (orderMask == Cmd_touch_keydiagnosis_setting && Cmd_back_policy == 0)
+            {
+                return true;
+            }
+
+            if (Cmd_back_policy == 1)
+            {
+                oErrorCode = 99;
+            }
+
+            return false;
+        }
+
+        public bool cmd_CombineChannels_Set(int DelayTimeSeconds, byte[] iSetValue, out byte[] bReciveBuf, out int oErrorCode, out string oErrorMsg)
+        {
+            oErrorCode = 0;
+            oErrorMsg = "";
+            bReciveBuf = null;
+            //打开usb
+            if (OpenUsbDev() == false)
+            {
+                oErrorCode = ErrorCode;
+                oErrorMsg = ErrorMsg;
+                return false;
+            }
+
+            if (DelayTimeSeconds > 10)
+            {
+                DelayTimeSeconds = 10;
+            }
+
+            byte[] bSendBuf = null;
+            if (ProtocolObj.MakeFrame_cmd_CombineChannels_set(iSetValue, out bSendBuf) == false)
+            {
+                return false;
+            }
+
+            if (communicationObj.SendAndRecive(bSendBuf, DelayTimeSeconds, out bReciveBuf, out oErrorCode, out oErrorMsg) == false)
+            {
+                return false;
+            }
+
+            byte orderMask = 0x00;
+            int Cmd_back_policy = -1;
+            if (ProtocolObj.Cmd_Back_Analysis(bReciveBuf, out orderMask, out Cmd_back_policy, out oErrorCode, out oErrorMsg) == false)
+            {
+                return false;
+            }
+
+            if (orderMask == Cmd_touch_setting && Cmd_back_policy == 0)
+            {
+                return true;
+            }
+
+            if (Cmd_back_policy == 1)
+            {
+                oErrorCode = 99;
+            }
+
+            return false;
+        }
+
         public bool cmd_slider_scale_Set(int type, double DelayTimeSeconds, 
             byte[] iSetValue, byte TKChannelNum, byte scale, 
             out byte[] bReciveBuf, out int oErrorCode, out string oErrorMsg)
@@ -937,7 +1086,7 @@ namespace communication
             }
 
             byte[] bSendBuf = null;
-            if (ProtocolObj.MakeFrame_cmd_slider_scale_set(type, iSetValue, TKChannelNum, scale, ref bSendBuf) == false)
+            if (ProtocolObj.MakeFrame_cmd_slider_scale_set(type, iSetValue, TKChannelNum, scale, out bSendBuf) == false)
             {
                 return false;
             }
@@ -951,7 +1100,7 @@ namespace communication
 
             byte orderMask = 0x00;
             int Cmd_back_policy = -1;
-            if (ProtocolObj.Cmd_Back_Analysis(bReciveBuffer, ref orderMask, ref Cmd_back_policy, ref oErrorCode, ref oErrorMsg) == false)
+            if (ProtocolObj.Cmd_Back_Analysis(bReciveBuffer, out orderMask, out Cmd_back_policy, out oErrorCode, out oErrorMsg) == false)
             {
                 return false;
             }
@@ -1005,7 +1154,7 @@ namespace communication
             }
 
             byte[] bSendBuf = null;
-            if (ProtocolObj.MakeFrame_cmd_touch_keystatus_set(type, iSetValue, TKChannelNum, ref bSendBuf) == false)
+            if (ProtocolObj.MakeFrame_cmd_touch_keystatus_set(type, iSetValue, TKChannelNum, out bSendBuf) == false)
             {
                 return false;
             }
@@ -1019,7 +1168,7 @@ namespace communication
 
             byte orderMask = 0x00;
             int Cmd_back_policy = -1;
-            if (ProtocolObj.Cmd_Back_Analysis(bReciveBuffer, ref orderMask, ref Cmd_back_policy, ref oErrorCode, ref oErrorMsg) == false)
+            if (ProtocolObj.Cmd_Back_Analysis(bReciveBuffer, out orderMask, out Cmd_back_policy, out oErrorCode, out oErrorMsg) == false)
             {
                 return false;
             }
@@ -1073,7 +1222,7 @@ namespace communication
             }
 
             byte[] bSendBuf = null;
-            if (ProtocolObj.MakeFrame_cmd_slider_keystatus_read(type, ref bSendBuf) == false)
+            if (ProtocolObj.MakeFrame_cmd_slider_keystatus_read(type, out bSendBuf) == false)
             {
                 return false;
             }
@@ -1087,7 +1236,7 @@ namespace communication
 
             byte orderMask = 0x00;
             int Cmd_back_policy = -1;
-            if (ProtocolObj.Cmd_Back_Analysis(bReciveBuffer, ref orderMask, ref Cmd_back_policy, ref oErrorCode, ref oErrorMsg) == false)
+            if (ProtocolObj.Cmd_Back_Analysis(bReciveBuffer, out orderMask, out Cmd_back_policy, out oErrorCode, out oErrorMsg) == false)
             {
                 return false;
             }
@@ -1139,7 +1288,7 @@ namespace communication
             }
 
             byte[] bSendBuf = null;
-            if (ProtocolObj.MakeFrame_cmd_ARM_Version(ref bSendBuf) == false)
+            if (ProtocolObj.MakeFrame_cmd_ARM_Version(out bSendBuf) == false)
             {
                 return false;
             }
@@ -1183,7 +1332,7 @@ namespace communication
             }
 
             byte[] bSendBuf = null;
-            if (ProtocolObj.MakeFrame_cmd_FigARM_Version(ref bSendBuf) == false)
+            if (ProtocolObj.MakeFrame_cmd_FigARM_Version(out bSendBuf) == false)
             {
                 return false;
             }

@@ -11,8 +11,8 @@ namespace WaveForm
         /// created, so the files must exist there or construction fails before InitializeComponent
         /// runs.
         /// </summary>
-        private Image imgup = Image.FromFile(Application.StartupPath.ToString() + @"\resource\btup5.jpg");
-        private Image imgdown = Image.FromFile(Application.StartupPath.ToString() + @"\resource\btdown1.jpg");
+        public Image imgup = Image.FromFile(System.IO.Path.Combine(Application.StartupPath, "resource", "btup5.jpg"));
+        public Image imgdown = Image.FromFile(System.IO.Path.Combine(Application.StartupPath, "resource", "btdown1.jpg"));
         private TextBox tb = new TextBox();
 
         // 信道号

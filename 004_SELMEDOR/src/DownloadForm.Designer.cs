@@ -17,10 +17,10 @@ namespace SELMEDOR
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(DownloadForm));
             this.panel_soft = new System.Windows.Forms.Panel();
-            this.linkLab_soft = new System.Windows.Forms.Label();
+            this.linkLab_soft = new System.Windows.Forms.LinkLabel();
             this.lab_soft = new System.Windows.Forms.Label();
             this.panel_mcu = new System.Windows.Forms.Panel();
-            this.linkLab_mcu = new System.Windows.Forms.Label();
+            this.linkLab_mcu = new System.Windows.Forms.LinkLabel();
             this.lab_mcu = new System.Windows.Forms.Label();
             this.btn_OK = new System.Windows.Forms.Button();
             this.btn_DownLoad = new System.Windows.Forms.Button();
@@ -48,6 +48,7 @@ namespace SELMEDOR
             this.linkLab_soft.Size = new System.Drawing.Size(55, 15);
             this.linkLab_soft.TabIndex = 3;
             this.linkLab_soft.Text = "label1";
+            this.linkLab_soft.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.linkLab_soft_LinkClicked);
             // 
             // lab_soft
             // 
@@ -78,6 +79,7 @@ namespace SELMEDOR
             this.linkLab_mcu.Size = new System.Drawing.Size(55, 15);
             this.linkLab_mcu.TabIndex = 2;
             this.linkLab_mcu.Text = "label1";
+            this.linkLab_mcu.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.linkLab_mcu_LinkClicked);
             // 
             // lab_mcu
             // 
@@ -155,8 +157,8 @@ namespace SELMEDOR
         private System.Windows.Forms.Label lab_mcu;
         private System.Windows.Forms.Button btn_OK;
         private System.Windows.Forms.Button btn_DownLoad;
-        private System.Windows.Forms.Label linkLab_soft;
-        private System.Windows.Forms.Label linkLab_mcu;
+        private System.Windows.Forms.LinkLabel linkLab_soft;
+        private System.Windows.Forms.LinkLabel linkLab_mcu;
         private System.Windows.Forms.Label lab_Infor;
     }
 }

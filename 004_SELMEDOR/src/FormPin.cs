@@ -7,7 +7,7 @@ using System.Drawing.Drawing2D;
 using System.Runtime.InteropServices; //鼠标
 using System.Text.RegularExpressions;
 using System.Diagnostics;
-using System.Data.SQLite;
+using PINToTKChannel = SELMEDOR.JaldaNo.PINToTKChannel;
 namespace SELMEDOR
 {
     public partial class FormPin : Form
@@ -28,21 +28,6 @@ namespace SELMEDOR
         /// </summary>
         public int combinecount = 0;
         public int combineSeq = 0;
-        /// <summary>
-        /// One package pin and the channel on it. Type 1 is shown Green and is set by a click or
-        /// the key menu item. Type 2 is shown LawnGreen and is set by the proximity menu item. 0
-        /// goes with an unselected pin.
-        /// </summary>
-        public class PINToTKChannel
-        {
-            public string TK;
-            public string pin;
-            public int pinnum;
-            public string ICname;
-            public bool bSelected;
-            public string curChannel; //如果该引脚为空，表示当前引脚修改的通道
-            public int type; //0表示非并联，1表示常规并联，2表示近距离并联
-        }
         [DllImport("User32.dll")]
         public static extern void SetCursorPos(int x, int y);
         
@@ -130,9 +115,9 @@ namespace SELMEDOR
             if (nCountIC <= 28)
             {
                 if ("FENTALOR" == PublicClass.GetLanguageInfor("ToolName"))//20200213
-                    pictureBox1.Image = Image.FromFile(Application.StartupPath.ToString() + "\\resource\\IC1-1.png");
+                    pictureBox1.Image = Image.FromFile(System.IO.Path.Combine(Application.StartupPath, "resource", "IC1-1.png"));
                 else
-                    pictureBox1.Image = Image.FromFile(Application.StartupPath.ToString() + "\\resource\\IC1.png");
+                    pictureBox1.Image = Image.FromFile(System.IO.Path.Combine(Application.StartupPath, "resource", "IC1.png"));
                 // The picture box is sized to the image before DrawPins runs, since DrawPins
                 // derives the pin pitch from this height.
                 pictureBox1.Size = pictureBox1.Image.Size;
@@ -143,9 +128,9 @@ namespace SELMEDOR
             else
             {
                 if ("FENTALOR" == PublicClass.GetLanguageInfor("ToolName"))
-                    pictureBox1.Image = Image.FromFile(Application.StartupPath.ToString() + "\\resource\\IC5.png");
+                    pictureBox1.Image = Image.FromFile(System.IO.Path.Combine(Application.StartupPath, "resource", "IC5.png"));
                 else
-                    pictureBox1.Image = Image.FromFile(Application.StartupPath.ToString() + "\\resource\\IC5-1.png");
+                    pictureBox1.Image = Image.FromFile(System.IO.Path.Combine(Application.StartupPath, "resource", "IC5-1.png"));
                 pictureBox1.Size = pictureBox1.Image.Size;
                 // Four-sided image: the chip name goes three sevenths across and four sevenths
                 // down.

@@ -7,7 +7,6 @@ using System.Threading;
 using System.Drawing.Drawing2D;
 using System.Drawing.Imaging;
 
-using SY.BIZ.ServiceClient;
 
 using System.Text;
 using System.Security.Cryptography;

@@ -7,12 +7,7 @@ using System.Linq;
 using System.Windows.Forms;
 
 using SYSQLite;
-using CommonConfig;
-using CommonProcessAdapter;
 using WaveForm;
-using ProgressBarMarquee;
-using ProgressBarMarqueeUisng;
-using DevExpress.XtraCharts.Wizard;
 
 namespace SELMEDOR
 {

@@ -78,6 +78,28 @@ namespace SELMEDOR
             }
             pinFrm.ShowDialog();
         }
+        /// <summary>
+        /// FormPin关闭时调用（curChannel为空）：其已将管脚选择及类型写回pinToChannelLst，
+        /// 按该列表重新勾选通道，近距离通道(type 2)标为LawnGreen
+        /// </summary>
+        private void OpenProject(string curChannel, bool bSelected)
+        {
+            try
+            {
+                for (int i = 0; i < pinToChannelLst.Count; i++)
+                {
+                    CheckBox chk = CHS[Convert.ToInt32(pinToChannelLst[i].curChannel)];
+                    chk.Checked = pinToChannelLst[i].bSelected;
+                    if (pinToChannelLst[i].bSelected && pinToChannelLst[i].type == 2)
+                        chk.BackColor = Color.LawnGreen;
+                    else
+                        chk.BackColor = Color.Empty;
+                }
+            }
+            catch (Exception)
+            {
+            }
+        }
         private void 滑条测试ToolStripMenuItem_Click(object sender, EventArgs e)
         {
             // Unlike the button path, this opens the slider test without sending diagnosis

@@ -5,11 +5,239 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using System.IO;
+using System.Configuration;
+using System.Threading;
 
 namespace SELMEDOR
 {
     public partial class JaldaNo : Form
     {
+        #region 变量定义
+
+        #region 启动参数
+        private string strICMode = "";              //IC型号，启动时选中
+        private string workmode = "";               //工作类型，par_cmb_0的索引
+        private string headerfilepath = "";         //头文件输出路径
+        private string HPath = "";                  //导入头文件路径，读取其目录下的MySetting.tkp
+        private string importChannel = "";          //导入通道，如"2,5:1,7"
+        private string supportlowpower = "";        //"Lowpower"表示低功耗
+        private string importcombineChannel = "";   //低功耗并联通道，如"1,4"
+        #endregion
+
+        #region 芯片库
+        private DataSet dsDBInfor = null;
+        /// <summary>
+        /// 当前选择的IC信息
+        /// </summary>
+        private DataRow drIC = null;
+        private List<string> listCombobox = new List<string>();   //IC型号列表，输入过滤用
+        private string lastSelectICName = "";
+        private string strMCUVerInfor = "";         //芯片库版本
+        private int TKType = 0;
+        public int supportFS = 0;
+        private bool bSupportFSNewProtocol = false;
+        public bool bSupportParallel = false;
+        private bool bSupportCMODCfg = false;
+        private bool bSupportTKExpandParam = false;
+        /// <summary>
+        /// 当前IC是否为ARM系列，单通道调试算法使用
+        /// </summary>
+        public static bool bARMSerieIC = false;
+        private UInt64 iChannelPar = 0;             //可用通道，按位
+        private int iParameterOption = 0;           //参数选项，按位
+        private int iTKParameterOption = 0;         //测试结果选项，按位
+        private List<string> disableItems = new List<string>();   //禁用的参数名称
+        #endregion
+
+        #region 界面控件
+        private CheckBox[] CHS = null;              //通道选择，CHS[n]为TKn
+        private ComboBox[] parCmbs = null;
+        private Label[] parLabs = null;
+        private CheckBox[] chkTDTestPar = null;     //测试结果显示项
+        #endregion
+
+        /// <summary>
+        /// One package pin and the channel on it. Type 1 is shown Green and is set by a click or
+        /// the key menu item. Type 2 is shown LawnGreen and is set by the proximity menu item. 0
+        /// goes with an unselected pin.
+        /// </summary>
+        public class PINToTKChannel
+        {
+            public string TK;
+            public string pin;
+            public int pinnum;
+            public string ICname;
+            public bool bSelected;
+            public string curChannel; //如果该引脚为空，表示当前引脚修改的通道
+            public int type; //0表示非并联，1表示常规并联，2表示近距离并联
+        }
+        public List<PINToTKChannel> pinToChannelLst = new List<PINToTKChannel>();
+        public List<CombineGroup> listCombineChans = new List<CombineGroup>();
+        /// <summary>
+        /// 最多触控参数数量
+        /// </summary>
+        public int MAXTKPARAM = 13;
+
+        #region 参数导入
+        private bool bLoadPar = false;
+        private List<string> strsLoadLst = null;
+        #endregion
+
+        #region 通道调教
+        private int[] iChannels = null;             //锁定的通道
+        private int[] iOldSelect = null;
+        private UInt16[] uParSetting = null;        //设置参数
+        private UInt64 iTKChannelPar = 0;
+        private int iTKChannelParLen = 0;
+        private UInt64 countOfKeyChannels = 0;      //按键通道，按位
+        private UInt64 countOfFSChannels = 0;       //近距离通道，按位
+        private int numOfKeyChannels = 0;
+        private int numOfFSChannels = 0;
+        private byte[][] AjustParameter = null;     //校准参数
+        private byte[][] AjustParameter2 = null;
+        private byte[][] AjustParameterCombine = null;
+        private Thread ReadStatus = null;
+        private bool bAjustReadStatusThreadExit = false;
+        private bool bAjustReadStatusThreadFinish = false;
+        private MessageForm Messageform = null;
+        private List<WaveForm.ChannelStatus> csLst = new List<WaveForm.ChannelStatus>();
+        private List<ChannelTestRet> channeltestRetLst = new List<ChannelTestRet>();
+        /// <summary>
+        /// 测试结果[参数][通道]
+        /// </summary>
+        private List<object[]> lstResult = null;
+        private List<bool[]> lstResultStatus = new List<bool[]>();
+        private List<object[]> lstCombineResult = new List<object[]>();
+        private List<int> lstTKParIdx = new List<int>();
+        private List<int> lstSelTKParIdx = null;
+        private string[] strsHeader = null;
+        private bool bChannelTestCompleted = false;
+        #endregion
+
+        #region 按键诊断
+        private List<WaveForm.Channel> channelLst = new List<WaveForm.Channel>();
+        private WaveForm.Channel channelCurrent = null;
+        private Thread td = null;
+        private bool tdThreadIsRun = false;
+        private UInt16[][] iMultDataBaseLine = null;
+        private UInt16[][] iMultDataRawData = null;
+        private bool bKeyDiagnosisCompleted = false;
+        private List<byte[]> ajParLst = null;
+        #endregion
+
+        private FormPin pinFrm = null;
+        private SliderTestForm sliderfrm = null;
+        private SliderTestForm wheelfrm = null;
+        private KeyTestForm keytestform = null;
+
+        private int oErrorCode = -1;
+        private string oErrorMsg = "";
+        #endregion
+
+        #region 构造函数
+        public JaldaNo()
+        {
+            InitMainForm();
+        }
+
+        /// <summary>
+        /// 头文件路径：导入其目录下的MySetting.tkp，生成的头文件写回该路径
+        /// </summary>
+        public JaldaNo(string strHeaderFile)
+        {
+            headerfilepath = strHeaderFile;
+            HPath = strHeaderFile;
+            InitMainForm();
+        }
+
+        public JaldaNo(string strIC, string strHeaderFile, string strWorkMode, string strChannels, string strLowpower)
+            : this(strIC, strHeaderFile, strWorkMode, strChannels, strLowpower, "")
+        {
+        }
+
+        /// <summary>
+        /// IC型号、头文件输出路径、工作类型、通道、低功耗("Lowpower")、低功耗并联通道
+        /// </summary>
+        public JaldaNo(string strIC, string strHeaderFile, string strWorkMode, string strChannels, string strLowpower, string strCombineChannels)
+        {
+            strICMode = strIC;
+            headerfilepath = strHeaderFile;
+            workmode = strWorkMode;
+            importChannel = strChannels;
+            supportlowpower = strLowpower;
+            importcombineChannel = strCombineChannels;
+            InitMainForm();
+        }
+
+        /// <summary>
+        /// 各构造函数共用的启动过程，启动参数须先赋值
+        /// </summary>
+        private void InitMainForm()
+        {
+            InitializeComponent();
+            CHS = new CheckBox[] { par_ch_0, par_ch_1, par_ch_2, par_ch_3, par_ch_4, par_ch_5, par_ch_6, par_ch_7,
+                par_ch_8, par_ch_9, par_ch_10, par_ch_11, par_ch_12, par_ch_13, par_ch_14, par_ch_15,
+                par_ch_16, par_ch_17, par_ch_18, par_ch_19, par_ch_20, par_ch_21, par_ch_22, par_ch_23,
+                par_ch_24, par_ch_25, par_ch_26, par_ch_27, par_ch_28, par_ch_29, par_ch_30, par_ch_31,
+                par_ch_32, par_ch_33, par_ch_34, par_ch_35, par_ch_36, par_ch_37, par_ch_38, par_ch_39,
+                par_ch_40, par_ch_41, par_ch_42, par_ch_43, par_ch_44, par_ch_45, par_ch_46, par_ch_47 };
+            parCmbs = new ComboBox[] { par_cmb_0, par_cmb_1, par_cmb_2, par_cmb_3, par_cmb_4, par_cmb_5, par_cmb_6, par_cmb_7, par_cmb_8, par_cmb_9, par_cmb_10, par_cmb_11, par_cmb_12, par_cmb_13 };
+            parLabs = new Label[] { par_lab_0, par_lab_1, par_lab_2, par_lab_3, par_lab_4, par_lab_5, par_lab_6, par_lab_7, par_lab_8, par_lab_9, par_lab_10, par_lab_11, par_lab_12, par_lab_13 };
+            chkTDTestPar = new CheckBox[] { td_chk_0, td_chk_1, td_chk_2, td_chk_3, td_chk_4, td_chk_5, td_chk_6, td_chk_7, td_chk_8, td_chk_9, td_chk_10, td_chk_11, td_chk_12, td_chk_13 };
+
+            //读取配置文件中的语言：1简体 2繁体 3英文
+            try
+            {
+                PublicClass.iLG = int.Parse(ConfigurationManager.AppSettings["Language"]);
+            }
+            catch (Exception)
+            {
+            }
+            //芯片库中含语言表，须先于多语言初始化读取
+            OperateDBInfor();
+            MultLanguageInit();
+            try
+            {
+                strMCUVerInfor = dsDBInfor.Tables["Version"].Rows[dsDBInfor.Tables["Version"].Rows.Count - 1][1].ToString();
+            }
+            catch (Exception)
+            {
+            }
+
+            //检查更新，不阻塞主界面
+            Thread thUpdate = new Thread(new ThreadStart(CheckUpdate));
+            thUpdate.IsBackground = true;
+            thUpdate.Start();
+        }
+
+        /// <summary>
+        /// 检查更新（每天一次），有新版本时显示下载界面
+        /// </summary>
+        private void CheckUpdate()
+        {
+            try
+            {
+                string softurl = "";
+                string mcuurl = "";
+                PublicClass.DownLoadFTPFile();
+                if (PublicClass.CheckUpdataInfor(out softurl, out mcuurl))
+                {
+                    //主界面句柄创建后才能显示
+                    while (!this.IsHandleCreated && !this.IsDisposed)
+                        Thread.Sleep(100);
+                    this.BeginInvoke(new MethodInvoker(delegate ()
+                    {
+                        DownloadForm downloadform = new DownloadForm(PublicClass.softver2, PublicClass.mcuver2, softurl, mcuurl);
+                        downloadform.Show();
+                    }));
+                }
+            }
+            catch (Exception)
+            {
+            }
+        }
+        #endregion
+
         #region 内部方法
 
         /// <summary>
@@ -58,6 +286,37 @@ namespace SELMEDOR
             catch (Exception ex)
             {
 
+            }
+        }
+        /// <summary>
+        /// 锁定通道后按iChannels重新生成通道调教方块、测试结果表及按键诊断通道
+        /// </summary>
+        private void InitForm()
+        {
+            AddChannelStatus(iChannels.Length);
+            AdjustChannelStatusLocation();
+            AddColumns(iChannels, strsHeader);
+
+            grp_AJZD_Main_Right.Controls.Clear();
+            channelLst.Clear();
+            int x = 10;
+            int y = 20;
+            for (int i = 0; i < iChannels.Length; i++)
+            {
+                WaveForm.Channel ch = new WaveForm.Channel();
+                ch.Mark = "TK" + iChannels[i];
+                ch.SetColor = Color.Green;
+                ch.Size = new Size(50, 50);
+                //一行放不下时换行
+                if (x + ch.Width > grp_AJZD_Main_Right.ClientSize.Width)
+                {
+                    x = 10;
+                    y += ch.Height;
+                }
+                ch.Location = new Point(x, y);
+                x += ch.Width + 5;
+                channelLst.Add(ch);
+                grp_AJZD_Main_Right.Controls.Add(ch);
             }
         }
         /// <summary>
@@ -496,6 +755,41 @@ namespace SELMEDOR
 
                 }
                 dataGV_ChannelTest.Refresh();
+            }
+            catch (Exception)
+            {
+
+            }
+        }
+
+        /// <summary>
+        /// 生成dataGV_ChannelTest：每个通道一列，每个选中的测试参数一行，值取自lstResult
+        /// </summary>
+        /// <param name="iChannels">锁定的通道</param>
+        /// <param name="strsHeader">行标题，与lstSelTKParIdx一一对应</param>
+        private void AddColumns(int[] iChannels, string[] strsHeader)
+        {
+            try
+            {
+                dataGV_ChannelTest.Columns.Clear();
+                if (iChannels == null || iChannels.Length == 0 || strsHeader == null) return;
+                for (int i = 0; i < iChannels.Length; i++)
+                {
+                    dataGV_ChannelTest.Columns.Add("TK" + iChannels[i], "TK" + iChannels[i]);
+                    dataGV_ChannelTest.Columns[i].SortMode = DataGridViewColumnSortMode.NotSortable;
+                }
+                for (int j = 0; j < strsHeader.Length; j++)
+                {
+                    int iRow = dataGV_ChannelTest.Rows.Add();
+                    dataGV_ChannelTest.Rows[iRow].HeaderCell.Value = strsHeader[j];
+                    //未锁定过通道时没有结果
+                    if (lstResult == null) continue;
+                    for (int i = 0; i < iChannels.Length; i++)
+                    {
+                        dataGV_ChannelTest.Rows[iRow].Cells[i].Value = lstResult[lstSelTKParIdx[j]][i];
+                    }
+                }
+                AdjustColumnsWidth(iChannels.Length);
             }
             catch (Exception)
             {

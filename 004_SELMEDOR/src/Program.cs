@@ -1,4 +1,3 @@
-using SELMEDOR.Utils;
 using System;
 using System.Windows.Forms;
 

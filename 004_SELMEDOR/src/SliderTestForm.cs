@@ -95,13 +95,13 @@ namespace SELMEDOR
             // image.
             if (pinMaxNum <= 28)
             {
-                pictureBox1.Image = System.Drawing.Image.FromFile(Application.StartupPath.ToString()+"\\resource\\IC1-1.png");
+                pictureBox1.Image = System.Drawing.Image.FromFile(System.IO.Path.Combine(Application.StartupPath, "resource", "IC1-1.png"));
                 pictureBox1.Size = pictureBox1.Image.Size;
                 label3.Location = new Point(this.pictureBox1.Location.X + this.pictureBox1.Size.Width / 3, this.pictureBox1.Location.Y + this.pictureBox1.Size.Height * 3 / 5);
             }
             else
             {
-                pictureBox1.Image =System.Drawing.Image.FromFile(Application.StartupPath.ToString() + "\\resource\\IC5.png");
+                pictureBox1.Image =System.Drawing.Image.FromFile(System.IO.Path.Combine(Application.StartupPath, "resource", "IC5.png"));
                 pictureBox1.Size = pictureBox1.Image.Size;
                 label3.Location = new Point(this.pictureBox1.Location.X + this.pictureBox1.Size.Width * 3 / 7, this.pictureBox1.Location.Y + this.pictureBox1.Size.Height * 4 / 7);
             }
@@ -1002,6 +1002,107 @@ namespace SELMEDOR
                     }
                 }
             }
+        }
+        /// <summary>
+        /// 测试菜单（bTested）的线程：不发送按键阈值，直接发送通道顺序和刻度，然后读取滑条位置。
+        /// 测试菜单只打开滑条测试，读到的位置显示在进度条上。
+        /// </summary>
+        private void ScaleStatusRunningTest()
+        {
+            byte[] data = null;
+            bool bResult = false;
+            int err = -1;
+            string errString = "";
+            DateTime Timing = DateTime.Now;
+            string ScaleSet = "";
+            if (0 == testType)
+                ScaleSet = this.textBox_scale.Text;
+            else
+                ScaleSet = this.tb_scale_wheel.Text;
+            int curScale = 0;//当前值
+            int endScale = 0;
+            int lastCount = 0;
+            int count = 0;
+            // Channel order as in ScaleStatusRunning: the visible boxes in channelLst order, each
+            // sending the number after the 'K' of its Mark.
+            foreach (Channel ch in channelLst)
+            {
+                if (ch.Visible)
+                    count++;
+            }
+            byte[] channelsArray = new byte[count];
+            count = 0;
+            foreach (Channel ch in channelLst)
+            {
+                if (ch.Visible)
+                {
+                    string[] tmp = ch.Mark.Split('K');
+                    channelsArray[count] = (byte)Convert.ToInt32(tmp[1]);
+                    count++;
+                }
+            }
+            if (sliderstatusThreadIsRun)
+            {
+                if (count <= 0)
+                {
+                    MessageBox.Show(PublicClass.GetLanguageInfor("Slider_Order"));
+                }
+                else
+                {
+                    if (0 == testType)
+                    {
+                        this.progressBar1.Maximum = Convert.ToInt32(ScaleSet);
+                        this.progressBar1.Step = Convert.ToInt32(ScaleSet) / count;
+                    }
+                    bResult = PublicClass.cmd_slider_scale_Set(testType, channelsArray, (byte)count, (byte)Convert.ToInt32(ScaleSet), out data, out err, out errString);
+                    if (data == null || !bResult)
+                    {
+                        MessageBox.Show(PublicClass.GetoErrorCodeInfor(err));
+                        bResult = false;
+                    }
+                }
+            }
+            // 每50ms读取一次位置，直到停止或读取失败
+            while (bResult && sliderstatusThreadIsRun)
+            {
+                if ((DateTime.Now - Timing).TotalMilliseconds < 50)
+                {
+                    Thread.Sleep(10);
+                    continue;
+                }
+                bResult = PublicClass.cmd_slider_keystatus_read(testType, out data, out err, out errString);
+                Timing = DateTime.Now;
+                if (!bResult || data == null)
+                {
+                    MessageBox.Show(PublicClass.GetLanguageInfor("Slider_Order"));
+                    break;
+                }
+                // Byte 4 is the position and byte 5 the end value, as in ScaleStatusRunning.
+                curScale = data[4];
+                endScale = data[5];
+                if (lastCount != curScale)
+                {
+                    this.label_progress.Text = curScale + "/" + endScale;
+                    if (curScale <= endScale && curScale <= this.progressBar1.Maximum)
+                        this.progressBar1.Value = curScale;
+                    Application.DoEvents();
+                    lastCount = curScale;
+                }
+                Thread.Sleep(10);
+            }
+            // 恢复空闲状态
+            this.button_StartOrStop.Text = PublicClass.GetLanguageInfor("wave_btn_startstop1");
+            sliderstatusThreadIsRun = false;
+            this.button_reset.Enabled = true;
+            if (0 == testType)
+            {
+                this.textBox_scale.Enabled = true;
+            }
+            else if (1 == testType)
+            {
+                this.tb_scale_wheel.Enabled = true;
+            }
+            OperateLabelControl(true);
         }
         /// <summary>
         /// Clearing the flag lets a polling loop that is still running exit on its next check.

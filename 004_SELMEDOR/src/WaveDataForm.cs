@@ -952,8 +952,8 @@ namespace SELMEDOR
 
                         try
                         {
-                            cnn2.imgup = Image.FromFile(Application.StartupPath.ToString() + "\\resource\\btup5.jpg");
-                            cnn2.imgdown = Image.FromFile(Application.StartupPath.ToString() + "\\resource\\btdown1.jpg");
+                            cnn2.imgup = Image.FromFile(System.IO.Path.Combine(Application.StartupPath, "resource", "btup5.jpg"));
+                            cnn2.imgdown = Image.FromFile(System.IO.Path.Combine(Application.StartupPath, "resource", "btdown1.jpg"));
                         }
                         catch (Exception ex)
                         {

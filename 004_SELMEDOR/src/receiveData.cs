@@ -1,5 +1,5 @@
 using System.Windows.Forms;
-using Communication;
+using communication;
 namespace SELMEDOR
 {
     /// <summary>
