@@ -132,7 +132,6 @@ namespace USBHIDControl
         static readonly object sync = new object();
         static readonly Random rnd = new Random(5750);
         static readonly ushort[] settings = new ushort[16];
-        static ushort vdd;
         static readonly Dictionary<int, List<int>> groups = new Dictionary<int, List<int>>();
 
         static Item single;                 // A1 target, null when stopped
@@ -269,7 +268,6 @@ namespace USBHIDControl
         static byte Settings(byte[] f)
         {
             for (int k = 0; k < 16; k++) settings[k] = BitConverter.ToUInt16(f, 2 + 2 * k);
-            vdd = settings[13];
             return OK;
         }
 
@@ -277,7 +275,6 @@ namespace USBHIDControl
         {
             int sub = f[6], index = f[7], count = BitConverter.ToUInt16(f, 8);
             ulong mask = BitConverter.ToUInt64(f, 10);
-            vdd = BitConverter.ToUInt16(f, 28);
             switch (sub)
             {
                 case 0x01:

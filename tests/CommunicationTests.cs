@@ -8,6 +8,7 @@ using Xunit;
 namespace tests
 {
     // 001 通讯：CommunicationBusiness 经 HID 替身与模拟板通讯（板状态是静态的，所以全在一个类里顺序执行）
+    [Collection("board")]
     public class CommunicationTests
     {
         static readonly byte[] Defaults = { 3, 4, 2, 10, 8, 0 };
