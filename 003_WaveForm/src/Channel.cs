@@ -9,10 +9,10 @@ namespace WaveForm
         /// <summary>
         /// Both images are read from the resource folder beside the executable when the control is
         /// created, so the files must exist there or construction fails before InitializeComponent
-        /// runs.
+        /// runs. They are kept as 32-bit copies: Mono's GDI+ draws no 24-bit (JPEG) image on screen.
         /// </summary>
-        public Image imgup = Image.FromFile(System.IO.Path.Combine(Application.StartupPath, "resource", "btup5.jpg"));
-        public Image imgdown = Image.FromFile(System.IO.Path.Combine(Application.StartupPath, "resource", "btdown1.jpg"));
+        public Image imgup = new Bitmap(Image.FromFile(System.IO.Path.Combine(Application.StartupPath, "resource", "btup5.jpg")));
+        public Image imgdown = new Bitmap(Image.FromFile(System.IO.Path.Combine(Application.StartupPath, "resource", "btdown1.jpg")));
         private TextBox tb = new TextBox();
 
         // 信道号

@@ -290,7 +290,9 @@ UPDATE IC1 SET
     Value12_Default = '0',
     TKValue0 = '*0-15', TKValue1 = '*0-15', TKValue3 = '*1-31', TKValue4 = '*1-10',
     TKValue0_Default = '3', TKValue1_Default = '4', TKValue3_Default = '10', TKValue4_Default = '5';
-UPDATE IC1 SET TKValue2 = '*0-7', TKValue2_Default = '2', Value13_Default = '5000'
+-- TKValue5 for every chip: the channel tuning form sends combo 5 in byte 5 even when hidden.
+UPDATE IC1 SET TKValue2 = '*0-7', TKValue2_Default = '2', Value13_Default = '5000',
+    TKValue5 = '*0-15', TKValue5_Default = '0'
     WHERE ICName = 'TK51-16';
 UPDATE IC1 SET TKValue2 = '*0-15', TKValue2_Default = '4', Value13_Default = '3300',
     TKValue5 = '*0-15', TKValue6 = '*0-15', TKValue5_Default = '0', TKValue6_Default = '0'

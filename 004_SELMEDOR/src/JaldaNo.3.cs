@@ -596,7 +596,8 @@ namespace SELMEDOR
                                     // parameters are supported, otherwise index 9. It is reduced
                                     // to the smallest value among the channels. A value of 0
                                     // counts as unset and is replaced by the next value, so 30,
-                                    // 20, 25 gives 20.
+                                    // 20, 25 gives 20. An empty value is copied as it is, as in
+                                    // the dialog path, so the header gets 0 for it.
                                     if ((bSupportTKExpandParam && k == 11) || (!bSupportTKExpandParam && k == 9))
                                     {
                                         if (cc.lstCombineResult[k] != null && "" != cc.lstCombineResult[k].ToString())
@@ -608,6 +609,8 @@ namespace SELMEDOR
                                                 smallvalue = accvalue;
                                             result[k] = smallvalue;
                                         }
+                                        else
+                                            result[k] = cc.lstCombineResult[k];
                                     }
                                     else
                                     {
@@ -836,6 +839,7 @@ namespace SELMEDOR
                             // The version is taken from column 1 of the last row of the Version
                             // table.
                             version = dsDBInfor.Tables["Version"].Rows[dsDBInfor.Tables["Version"].Rows.Count - 1][1].ToString();
+                            strMCUVerInfor = version;   //关于界面显示更新后的芯片库版本
                         }
                         #region 更新配置文件
                         OptTxtFileClass optxtfileclass = new OptTxtFileClass(Application.StartupPath.ToString() + "\\TKlocal.txt");
@@ -950,8 +954,9 @@ namespace SELMEDOR
                                                 // Only columns present in both tables are copied,
                                                 // and only when the text differs. IC rows are
                                                 // addressed by their ID, the others by their name
-                                                // value.
-                                                if (dssrc.Tables[tablename].Columns.Contains(sdstclumname))
+                                                // value; the ID column is the row's key and keeps
+                                                // the destination's value.
+                                                if (dssrc.Tables[tablename].Columns.Contains(sdstclumname) && sdstclumname != "ID")
                                                 {
                                                     //赋值
                                                     if (dssrc.Tables[tablename].Rows[r][sdstclumname].ToString() != dsdst.Tables[tablename].Rows[n][k].ToString())

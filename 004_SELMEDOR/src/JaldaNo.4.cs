@@ -73,6 +73,13 @@ namespace SELMEDOR
             {
                 pinFrm?.Dispose();
                 pinFrm = null;
+                //管脚窗口按主界面当前勾选的通道显示（手动勾选、导入、启动参数），关闭时OpenProject按其回写
+                foreach (PINToTKChannel pin in pinToChannelLst)
+                {
+                    CheckBox chk = CHS[Convert.ToInt32(pin.curChannel)];
+                    pin.bSelected = chk.Checked;
+                    pin.type = !chk.Checked ? 0 : (chk.BackColor == Color.LawnGreen ? 2 : 1);
+                }
                 pinFrm = new FormPin(this);
                 pinFrm.openProject = this.OpenProject;
             }

@@ -503,8 +503,8 @@ namespace SELMEDOR
                     CombineGroup groupItem = listCombineChans[qq];
                     for (int cc = 0; cc < frm.listCombineChans.Count; cc++)
                     {
-                        // The index cc of the dialog's copy selects the row of
-                        // AjustParameterCombine used for defaults below.
+                        // The group's own index qq selects the row of AjustParameterCombine
+                        // used for defaults below and is the tab's group number.
                         if (groupItem.channels.Equals(frm.listCombineChans[cc].channels) && groupItem.name.Equals(frm .listCombineChans[cc].name))
                         {
                             //将前值赋给combinetestchannel
@@ -519,10 +519,10 @@ namespace SELMEDOR
                                     {
                                         if (!bSupportTKExpandParam)
                                         {
-                                            retStrs[0] = AjustParameterCombine[cc][0];
-                                            retStrs[1] = AjustParameterCombine[cc][1];
-                                            retStrs[2] = AjustParameterCombine[cc][2];
-                                            retStrs[3] = AjustParameterCombine[cc][3];
+                                            retStrs[0] = AjustParameterCombine[qq][0];
+                                            retStrs[1] = AjustParameterCombine[qq][1];
+                                            retStrs[2] = AjustParameterCombine[qq][2];
+                                            retStrs[3] = AjustParameterCombine[qq][3];
                                             retStrs[4] = 5;      //默认值
                                             retStrs[5] = 0;
                                             retStrs[6] = 0;
@@ -531,23 +531,23 @@ namespace SELMEDOR
                                             retStrs[9] = 0;     //默认值
                                             retStrs[10] = 0;
                                             retStrs[11] = 0;
-                                            retStrs[12] = AjustParameterCombine[cc][4];        //微调
+                                            retStrs[12] = AjustParameterCombine[qq][4];        //微调
                                         }
                                         else
                                         {
-                                            retStrs[0] = AjustParameterCombine[cc][0];
-                                            retStrs[1] = AjustParameterCombine[cc][1];
-                                            retStrs[2] = AjustParameterCombine[cc][2];
-                                            retStrs[3] = AjustParameterCombine[cc][3];
+                                            retStrs[0] = AjustParameterCombine[qq][0];
+                                            retStrs[1] = AjustParameterCombine[qq][1];
+                                            retStrs[2] = AjustParameterCombine[qq][2];
+                                            retStrs[3] = AjustParameterCombine[qq][3];
                                             retStrs[4] = 5;      //默认值
-                                            retStrs[5] = AjustParameterCombine[cc][5];
-                                            retStrs[6] = AjustParameterCombine[cc][6];
+                                            retStrs[5] = AjustParameterCombine[qq][5];
+                                            retStrs[6] = AjustParameterCombine[qq][6];
                                             retStrs[7] = 0;
                                             retStrs[8] = 0;
                                             retStrs[9] = 0;     //默认值
                                             retStrs[10] = 0;
                                             retStrs[11] = 0;
-                                            retStrs[12] = AjustParameterCombine[cc][4];        //微调
+                                            retStrs[12] = AjustParameterCombine[qq][4];        //微调
                                         }
                                     }
                                     else
@@ -580,7 +580,7 @@ namespace SELMEDOR
                                 }
                             }
 
-                            CombineForm frm1 = new CombineForm(cc, groupItem.channels, drIC, ((WaveForm.ChannelStatus)sender).Mark,
+                            CombineForm frm1 = new CombineForm(qq, groupItem.channels, drIC, ((WaveForm.ChannelStatus)sender).Mark,
                                 retStrs, lstResultStatus[i], iTKParameterOption, uParSetting,par_cmb_IC .Text,TKType);
                             // The post-dialog loop matches this Tag with ==, so it must be the
                             // group's own channels string, not an equal copy.
@@ -719,6 +719,7 @@ namespace SELMEDOR
                     grp_AJZD_Main_Right.Enabled = true;
                     btn_key_slider_test.Enabled = true;
                     aj_btn_StartStop.Enabled = true;
+                    aj_btn_WaveForm.Enabled = true;
                     aj_btn_StartStop.Focus();
                 }
 

@@ -16,5 +16,21 @@ namespace SELMEDOR
             this.Owner = mainfrm;
             msg_lab_Infor.Text = PublicClass.GetLanguageInfor(msg_lab_Infor.Name);
         }
+
+        /// <summary>
+        /// 读取线程结束时在线程中调用Hide，转到界面线程执行
+        /// </summary>
+        protected override void SetVisibleCore(bool value)
+        {
+            // AjustReadStatus hides this window from its worker thread. Under Mono a window
+            // hidden from another thread hangs the program, so the change is posted to the
+            // thread that owns the window.
+            if (IsHandleCreated && InvokeRequired)
+            {
+                BeginInvoke(new MethodInvoker(delegate { SetVisibleCore(value); }));
+                return;
+            }
+            base.SetVisibleCore(value);
+        }
     }
 }

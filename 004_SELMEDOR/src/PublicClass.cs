@@ -50,6 +50,7 @@ namespace SELMEDOR
             {
                 cmbTmp.SelectedIndexChanged -= par_gen_cmb_SelectedIndexChanged;
                 cmbTmp.Leave -= par_gen_cmb_Leave;
+                cmbTmp.Tag = null;  //取值表只属于本次"#"列表，换型号后不沿用上一型号的
 
                 string str_other = strValue.Length > 0 ? strValue.Substring(0, 1) : "";
                 switch (str_other)

@@ -1091,7 +1091,7 @@ namespace SELMEDOR
             {
                 try
                 {
-                    TKCmb_5.Text = iChar.ToString();
+                    TKTxt_12.Text = iChar.ToString();
                     string information = PublicClass.GetLanguageInfor("sig_step4");
                     ShowInformation(information);
                     bStatus = new bool[6];

@@ -29,7 +29,9 @@ namespace SELMEDOR
             frm.Dock = DockStyle.Fill;
             page.Controls.Add(frm);
             tabControl_Main.TabPages.Add(page);
-            frm.Show();
+            // Shown once this window loads: under Mono ShowDialog disables every form already
+            // shown, embedded ones included, which would leave the page's buttons dead.
+            this.Load += delegate { frm.Show(); };
         }
 
         /// <summary>

@@ -745,7 +745,7 @@ namespace SELMEDOR
                             {
                                 str2 = new byte[lstChannelTestResult[0].Length * 2 - j];
                                 Array.Copy(bt, j, Item, 0, lstChannelTestResult[0].Length * 2 - j);
-                                bResult = PublicClass.cmd_touch_keystatus_set(this.testType, bt, (byte)(lstChannelTestResult[0].Length - j / 2), out data, out err, out errString);
+                                bResult = PublicClass.cmd_touch_keystatus_set(this.testType, Item, (byte)(lstChannelTestResult[0].Length - j / 2), out data, out err, out errString);
                             }
                             else
                             {
@@ -899,6 +899,9 @@ namespace SELMEDOR
                                     // avoids redrawing on every poll.
                                     if (lastCount != curScale)
                                     {
+                                        // 进度显示交给界面线程更新（Mono下在读取线程中改变标签大小会使程序崩溃）
+                                        this.Invoke(new MethodInvoker(delegate ()
+                                        {
                                         this.label_progress.Text = curScale + "/" + endScale;
                                         // The progress bar value must not exceed Maximum, or the
                                         // control throws. A current value above the end value is
@@ -911,6 +914,7 @@ namespace SELMEDOR
                                         {
                                             MessageBox.Show( "下位机数据异常：当前值【" + curScale + "】,总值【"+ endScale+"】");
                                         }
+                                        }));
                                         Application.DoEvents();
                                         lastCount = curScale;
                                     }

@@ -150,6 +150,7 @@ namespace SELMEDOR
             {
                 ch = new CheckBox();
                 ch.Text = "TK" + i.ToString();
+                ch.CheckedChanged += new System.EventHandler(this.chkChange);
                 panel_Par_Channel.Controls.Add(ch);
                 chks[i] = ch;
                 chks[i].Enabled = false;
@@ -707,7 +708,7 @@ namespace SELMEDOR
                     }
                     lstCSVData.Add(arrobjs);
                     if (lstCSVData.Count / 3 > MaxPoints)
-                        lstCSVData.RemoveRange(0, 100);
+                        lstCSVData.RemoveRange(2, 100);
                 }
                 if (recvDatalist.Count > 0)
                 {
@@ -952,8 +953,8 @@ namespace SELMEDOR
 
                         try
                         {
-                            cnn2.imgup = Image.FromFile(System.IO.Path.Combine(Application.StartupPath, "resource", "btup5.jpg"));
-                            cnn2.imgdown = Image.FromFile(System.IO.Path.Combine(Application.StartupPath, "resource", "btdown1.jpg"));
+                            cnn2.imgup = new Bitmap(Image.FromFile(System.IO.Path.Combine(Application.StartupPath, "resource", "btup5.jpg")));
+                            cnn2.imgdown = new Bitmap(Image.FromFile(System.IO.Path.Combine(Application.StartupPath, "resource", "btdown1.jpg")));
                         }
                         catch (Exception ex)
                         {
@@ -1128,8 +1129,8 @@ namespace SELMEDOR
                     }
                     cmb_Infor.Enabled = false;
                     // After a first run, only the settings are resent, and the titles and grid
-                    // columns from that run are kept. cmbChange clears bHaveInit to force the full
-                    // path again.
+                    // columns from that run are kept. cmbChange and chkChange clear bHaveInit to force
+                    // the full path again.
                     if (bHaveInit)
                     {
                         if (!SettingPar())
@@ -1426,6 +1427,9 @@ namespace SELMEDOR
             {
                 // If the reader closed the form after read failures, no stop command is sent.
                 if (bExecpExit) return;
+                // The reader thread is stopped first, then the stop command goes out.
+                keystatusThreadRun = false;
+                if (keystatusThread != null) keystatusThread.Join(5000);
 
                 Byte singlegroupno = 0;
                 if (bSingle)
