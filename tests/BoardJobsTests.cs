@@ -1,9 +1,6 @@
 using System;
-using System.Collections.Generic;
-using System.Diagnostics;
 using System.Windows.Forms;
 using SELMEDOR;
-using WaveForm;
 using Xunit;
 
 namespace tests
@@ -12,96 +9,41 @@ namespace tests
     [Collection("board")]
     public class BoardJobsTests
     {
-        // 程序从 Application.StartupPath（测试时为测试宿主目录）读 resource/，缺时从输出目录复制
-        static BoardJobsTests()
-        {
-            string src = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "resource");
-            string dst = System.IO.Path.Combine(Application.StartupPath, "resource");
-            System.IO.Directory.CreateDirectory(dst);
-            foreach (string file in System.IO.Directory.GetFiles(src))
-                System.IO.File.Copy(file, System.IO.Path.Combine(dst, System.IO.Path.GetFileName(file)), true);
-        }
-
-        static void Pump(Func<bool> done, int ms)
-        {
-            var sw = Stopwatch.StartNew();
-            while (!done() && sw.ElapsedMilliseconds < ms) { Application.DoEvents(); System.Threading.Thread.Sleep(20); }
-        }
-
-        // 模态窗体打开后在其消息循环里执行 act，随后关闭它；CloseBoxes 关闭下一个消息框并计数
-        static int boxes;
-        static void WhenShown<T>(Action<T> act) where T : Form
-        {
-            var t = new Timer { Interval = 100 };
-            t.Tick += (s, e) =>
-            {
-                foreach (Form f in Application.OpenForms)
-                    if (f is T) { t.Stop(); t.Dispose(); act((T)f); f.Close(); return; }
-            };
-            t.Start();
-        }
-        static void CloseBoxes()
-        {
-            boxes = 0;
-            var t = new Timer { Interval = 100 };
-            t.Tick += (s, e) =>
-            {
-                foreach (Form f in Application.OpenForms)
-                    if (f.GetType().Name == "MessageBoxForm") { t.Dispose(); boxes++; f.Close(); return; }
-            };
-            t.Start();
-        }
-
-        // 如 FormPin 关闭时所写：这些通道的管脚选为按键（type 1）
-        static JaldaNo Locked(JaldaNo f, params string[] chans)
-        {
-            Ui.Show(f);
-            foreach (var p in f.pinToChannelLst)
-                if (Array.IndexOf(chans, p.curChannel) >= 0) { p.bSelected = true; p.type = 1; }
-            Ui.Call(f, "OpenProject", "", false);
-            Ui.Call(f, "btn_LockChannel_Click", null, EventArgs.Empty);
-            Pump(() => Ui.Get<bool>(f, "bAjustReadStatusThreadFinish"), 30000);
-            Pump(() => false, 300);
-            return f;
-        }
+        static BoardJobsTests() { Ui.Prepare(); }
 
         // 点击通道方块，在调教窗体中开始调试直到结束；tune 可先改参数
         static SingleChannelTestForm Tune(JaldaNo f, int k, Action<SingleChannelTestMainFrom> tune = null)
         {
             SingleChannelTestForm frm = null;
             SingleChannelTestMainFrom main = null;
-            WhenShown<SingleChannelTestMainFrom>(m =>
+            Ui.Modal(() => Ui.Call(f, "cs_Click", Ui.Squares(f)[k], EventArgs.Empty), m =>
             {
-                main = m;
-                frm = (SingleChannelTestForm)m.GetTab().TabPages[0].Controls[0];
-                tune?.Invoke(m);
+                main = (SingleChannelTestMainFrom)m;
+                frm = (SingleChannelTestForm)main.GetTab().TabPages[0].Controls[0];
+                tune?.Invoke(main);
                 var btn = Ui.Get<Button>(frm, "sig_btn_StartStop");
                 string idle = btn.Text;
                 btn.PerformClick();
-                Pump(() => btn.Text == idle, 30000);
+                Ui.Pump(() => btn.Text == idle, 30000);
+                m.Close();
             });
-            Ui.Call(f, "cs_Click", Squares(f)[k], EventArgs.Empty);
             main.Dispose();   // 其中窗体的终结器会置停止标志
             return frm;
         }
-
-        static List<ChannelStatus> Squares(JaldaNo f) { return Ui.Get<List<ChannelStatus>>(f, "csLst"); }
 
         [Fact]
         public void LockReadsTuningDefaultsShowsSquaresAndUnlocks()
         {
             using (var f = new JaldaNo())
             {
-                CloseBoxes();
-                Ui.Call(f, "btn_LockChannel_Click", null, EventArgs.Empty);   // 未选通道
-                Pump(() => boxes > 0, 3000);
-                Assert.Equal(1, boxes);
-                Locked(f, "1", "2");
+                var boxes = Ui.Modal(() => Ui.Call(f, "btn_LockChannel_Click", null, EventArgs.Empty), b => b.Close());   // 未选通道
+                Assert.Equal(1, boxes.Count);
+                Ui.Locked(f, "1", "2");
                 var ap = Ui.Get<byte[][]>(f, "AjustParameter");
                 Assert.Equal(new byte[] { 3, 4, 2, 5, 8, 0, 0 }, ap[0]);
                 Assert.Equal(new byte[] { 3, 5, 2, 5, 8, 0, 0 }, ap[1]);
                 Assert.False(Ui.Get<Form>(f, "Messageform").Visible);
-                Assert.Equal(new[] { "TK1", "TK2" }, Squares(f).ConvertAll(c => c.Mark));
+                Assert.Equal(new[] { "TK1", "TK2" }, Ui.Squares(f).ConvertAll(c => c.Mark));
                 Assert.Equal("Unlock channels", Ui.Get<Button>(f, "par_btn_LockChannel").Text);
                 Assert.False(Ui.Get<Button>(f, "aj_btn_StartStop").Enabled);
                 Ui.Call(f, "btn_LockChannel_Click", null, EventArgs.Empty);
@@ -113,15 +55,15 @@ namespace tests
         [Fact]
         public void TuningAChannelFailsWithPoorParametersAndPassesWithTheDefaults()
         {
-            using (var f = Locked(new JaldaNo(), "1", "2"))
+            using (var f = Ui.Locked(new JaldaNo(), "1", "2"))
             {
                 var frm = Tune(f, 0, m => Ui.Get<ComboBox>((Form)m.GetTab().TabPages[0].Controls[0], "TKCmb_1").Text = "15");
                 Assert.False(frm.bResult);
-                Assert.Equal(System.Drawing.Color.Red, Squares(f)[0].SetColor);
+                Assert.Equal(System.Drawing.Color.Red, Ui.Squares(f)[0].SetColor);
                 frm = Tune(f, 0, m => Ui.Get<ComboBox>((Form)m.GetTab().TabPages[0].Controls[0], "TKCmb_1").Text = "4");
                 Assert.True(frm.bResult);
                 Assert.Equal("3,4,2,5,5,0", string.Join(",", frm.retStrs, 0, 6));
-                Assert.Equal(System.Drawing.Color.Green, Squares(f)[0].SetColor);
+                Assert.Equal(System.Drawing.Color.Green, Ui.Squares(f)[0].SetColor);
                 var grid = Ui.Get<DataGridView>(f, "dataGV_ChannelTest");
                 Assert.Equal(frm.retStrs[7], grid.Rows[5].Cells[0].Value);
                 Assert.False(Ui.Get<Button>(f, "aj_btn_StartStop").Enabled);   // TK2 还未通过
@@ -144,7 +86,7 @@ namespace tests
                 }
                 f.listCombineChans.Insert(0, g);
                 f.listCombineChans[1].groupno = 1;
-                Locked(f, "1", "4", "5", "6");
+                Ui.Locked(f, "1", "4", "5", "6");
                 Assert.Equal(new byte[] { 3, 3, 2, 6, 8, 3, 1 }, Ui.Get<byte[][]>(f, "AjustParameterCombine")[1]);
                 CombineForm cf = null;
                 var frm = Tune(f, 0, m => cf = (CombineForm)m.GetTab().TabPages[1].Controls[0]);
@@ -159,7 +101,7 @@ namespace tests
         [Fact]
         public void ResultColumnsFollowTheTickedBoxes()
         {
-            using (var f = Locked(new JaldaNo(), "3"))
+            using (var f = Ui.Locked(new JaldaNo(), "3"))
             {
                 var grid = Ui.Get<DataGridView>(f, "dataGV_ChannelTest");
                 Assert.Equal(11, grid.Rows.Count);
@@ -175,7 +117,7 @@ namespace tests
         [Fact]
         public void KeyDiagnosisRunsOnceEveryChannelPassedAndStopsMidway()
         {
-            using (var f = Locked(new JaldaNo(), "1", "2"))
+            using (var f = Ui.Locked(new JaldaNo(), "1", "2"))
             {
                 Tune(f, 0);
                 Tune(f, 1);
@@ -183,16 +125,15 @@ namespace tests
                 Assert.True(start.Enabled);
                 string idle = start.Text;
                 Ui.Call(f, "btn_StartStop_Click", null, EventArgs.Empty);
-                Pump(() => start.Text == idle, 40000);
+                Ui.Pump(() => start.Text == idle, 40000);
                 Assert.Equal("Passed: no crosstalk between the keys.", Ui.Get<Label>(f, "aj_Lab_TestResultInformation").Text);
                 Assert.True(Ui.Get<bool>(f, "bKeyDiagnosisCompleted"));
                 Ui.Call(f, "btn_StartStop_Click", null, EventArgs.Empty);
-                Pump(() => false, 1000);
+                Ui.Pump(() => false, 1000);
                 Ui.Call(f, "btn_StartStop_Click", null, EventArgs.Empty);   // 中途停止
-                Pump(() => start.Text == idle, 5000);
+                Ui.Pump(() => start.Text == idle, 5000);
                 Assert.Equal(idle, start.Text);
-                Assert.Null(typeof(USBHIDControl.USBHID).Assembly.GetType("USBHIDControl.Board")
-                    .GetField("diag", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic).GetValue(null));
+                Assert.Null(Ui.Board("diag"));
             }
         }
 

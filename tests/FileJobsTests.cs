@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using System.Diagnostics;
 using System.Drawing;
 using System.IO;
@@ -13,9 +12,6 @@ using System.Windows.Forms;
 using SELMEDOR;
 using Xunit;
 
-// 各测试类的窗体共用程序的静态状态（JaldaNo.bARMSerieIC、PublicClass、板），Mono 下多个界面线程并行还会崩溃：逐个运行
-[assembly: CollectionBehavior(DisableTestParallelization = true)]
-
 namespace tests
 {
     // 管脚配置、参数文件导入导出、生成头文件、芯片库升级、切换语言、关于、启动检查更新、退出
@@ -24,7 +20,7 @@ namespace tests
     {
         static readonly string Dir = Path.Combine(Path.GetTempPath(), "tk-filejobs");
 
-        // 程序在 Application.StartupPath（测试时为测试宿主目录）读写 TKlocal.txt、TKLIB.syw、resource/
+        // 程序在 Application.StartupPath（测试时为测试宿主目录）读写 TKlocal.txt、TKLIB.syw
         static string Beside(string name) { return Path.Combine(Application.StartupPath, name); }
 
         static void Clean()
@@ -36,64 +32,7 @@ namespace tests
         static FileJobsTests()
         {
             Directory.CreateDirectory(Dir);
-            Directory.CreateDirectory(Beside("resource"));
-            foreach (string file in Directory.GetFiles(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "resource")))
-                File.Copy(file, Beside("resource/" + Path.GetFileName(file)), true);
-            PublicClass.strFTPIP = "127.0.0.1:9";   // 启动时的检查更新只连本机
-        }
-
-        // 代替人应答模态窗口：测试线程上的定时器把依次出现的模态窗口交给 steps，返回各窗口的消息文字
-        static List<string> Modal(Action click, params Action<Form>[] steps)
-        {
-            var seen = new List<Form>();
-            var said = new List<string>();
-            var t = new System.Windows.Forms.Timer { Interval = 100 };
-            t.Tick += (s, e) =>
-            {
-                foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
-                    if (f.Modal && !f.InvokeRequired && !seen.Contains(f) && seen.Count < steps.Length)
-                    {
-                        seen.Add(f);
-                        FieldInfo text = f.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
-                        said.Add(text != null ? (string)text.GetValue(f) : f.Text);
-                        steps[seen.Count - 1](f);
-                    }
-            };
-            t.Start();
-            try { click(); }
-            finally { t.Dispose(); }
-            return said;
-        }
-
-        static Action<Form> Press(string button)
-        {
-            return f => Find<Button>(f, b => b.Text == button).PerformClick();
-        }
-
-        // 文件对话框：填入文件名，按 Save / Open
-        static Action<Form> Pick(string path)
-        {
-            return f =>
-            {
-                Find<ComboBox>(f, c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = path;
-                Find<Button>(f, b => b.Text == "Save" || b.Text == "Open").PerformClick();
-            };
-        }
-
-        static T Find<T>(Control c, Func<T, bool> ok) where T : Control
-        {
-            foreach (Control k in c.Controls)
-            {
-                T r = k is T && ok((T)k) ? (T)k : Find(k, ok);
-                if (r != null) return r;
-            }
-            return null;
-        }
-
-        static void Pump(Func<bool> done, int ms)
-        {
-            var sw = Stopwatch.StartNew();
-            while (!done() && sw.ElapsedMilliseconds < ms) { Application.DoEvents(); Thread.Sleep(20); }
+            Ui.Prepare();
         }
 
         static string Sql(string db, string sql)
@@ -109,9 +48,9 @@ namespace tests
         // 勾选的通道经管脚窗口定为按键通道，再锁定（校准模式：等自动校准读完）
         static void Lock(JaldaNo f)
         {
-            Modal(() => Ui.Get<Button>(f, "btn_pinTochannel").PerformClick(), pin => pin.Close());
+            Ui.Modal(() => Ui.Get<Button>(f, "btn_pinTochannel").PerformClick(), pin => pin.Close());
             Ui.Get<Button>(f, "par_btn_LockChannel").PerformClick();
-            Pump(() => Ui.Get<bool>(f, "bAjustReadStatusThreadFinish"), 20000);
+            Ui.Pump(() => Ui.Get<bool>(f, "bAjustReadStatusThreadFinish"), 20000);
         }
 
         [Fact]
@@ -121,9 +60,9 @@ namespace tests
             {
                 Ui.Show(f);
                 Color shown3 = Color.Empty;
-                Modal(() => Ui.Get<Button>(f, "btn_pinTochannel").PerformClick(), pin =>
+                Ui.Modal(() => Ui.Get<Button>(f, "btn_pinTochannel").PerformClick(), pin =>
                 {
-                    Func<string, Label> lab = tk => Find<Label>(pin, l => tk.Equals(l.Tag));
+                    Func<string, Label> lab = tk => Ui.Find<Label>(pin, l => tk.Equals(l.Tag));
                     shown3 = lab("TK3").BackColor;                               // 主界面已勾选
                     Ui.Call(lab("TK1"), "OnClick", EventArgs.Empty);             // 点击：按键通道
                     Ui.Call(lab("TK24"), "OnMouseHover", EventArgs.Empty);       // 悬停菜单：接近感应
@@ -131,7 +70,7 @@ namespace tests
                     lab("TK24").ContextMenuStrip.Close();
                     Ui.Get<TabControl>(pin, "tabControl1").SelectedIndex = 1;   // 并联组 TK4、TK5
                     Ui.Get<Button>(pin, "btn_add").PerformClick();
-                    var group = Find<PresentationControls.CheckBoxComboBox>(pin, c => true);
+                    var group = Ui.Find<PresentationControls.CheckBoxComboBox>(pin, c => true);
                     group.CheckBoxItems[4].Checked = true;
                     group.CheckBoxItems[5].Checked = true;
                     pin.Close();
@@ -154,7 +93,7 @@ namespace tests
             {
                 Ui.Show(f);
                 Ui.Get<ComboBox>(f, "par_cmb_6").Text = "25";
-                var said = Modal(() => Ui.Get<Button>(f, "par_btn_Output").PerformClick(), Pick(tkp), Press("OK"));
+                var said = Ui.Modal(() => Ui.Get<Button>(f, "par_btn_Output").PerformClick(), Ui.Pick(tkp), Ui.Press("OK"));
                 Assert.Equal("Parameters exported.", said[1]);
             }
             // 第 1 行型号，其后每个可见参数一行，末行通道（":1" 为接近感应）
@@ -168,7 +107,7 @@ namespace tests
             using (var f = new JaldaNo())
             {
                 Ui.Show(f);
-                Modal(() => Ui.Get<Button>(f, "par_btn_Input").PerformClick(), Pick(tkp));
+                Ui.Modal(() => Ui.Get<Button>(f, "par_btn_Input").PerformClick(), Ui.Pick(tkp));
                 Assert.Equal("TKM0-32", Ui.Get<ComboBox>(f, "par_cmb_IC").Text);
                 Assert.Equal(new[] { "Low-power", "25" }, new[] { Ui.Get<ComboBox>(f, "par_cmb_0").Text, Ui.Get<ComboBox>(f, "par_cmb_6").Text });
                 ushort[] set = (ushort[])Ui.Call(f, "GetSetParInfor");                   // 发给板的设置
@@ -189,7 +128,7 @@ namespace tests
             {
                 Ui.Show(f);
                 Lock(f);
-                var said = Modal(() => Ui.Get<Button>(f, "aj_btn_OutputConfig").PerformClick(), Press("OK"), Press("OK"));
+                var said = Ui.Modal(() => Ui.Get<Button>(f, "aj_btn_OutputConfig").PerformClick(), Ui.Press("OK"), Ui.Press("OK"));
                 Assert.Equal("Header file written.", said[1]);
             }
             string text = File.ReadAllText(h);
@@ -206,7 +145,7 @@ namespace tests
             {
                 Ui.Show(f);
                 Lock(f);
-                Modal(() => Ui.Get<Button>(f, "aj_btn_OutputConfig").PerformClick(), Press("OK"), Pick(h2), Press("OK"));
+                Ui.Modal(() => Ui.Get<Button>(f, "aj_btn_OutputConfig").PerformClick(), Ui.Press("OK"), Ui.Pick(h2), Ui.Press("OK"));
             }
             text = File.ReadAllText(h2);
             Assert.Contains("unsigned int  code TKCFG[17]", text);
@@ -229,7 +168,7 @@ namespace tests
                 using (var f = new JaldaNo())
                 {
                     Ui.Show(f);
-                    var said = Modal(() => Ui.Get<ToolStripMenuItem>(f, "MenuItem_UpdateMCU").PerformClick(), Pick(tklib), Press("OK"));
+                    var said = Ui.Modal(() => Ui.Get<ToolStripMenuItem>(f, "MenuItem_UpdateMCU").PerformClick(), Ui.Pick(tklib), Ui.Press("OK"));
                     Assert.Equal("MCU library updated.", said[1]);
                 }
                 Assert.Equal("1|TK51-16|4095\n2|TKM0-32|4294967295\n3|TKN-8|", Sql(lib, "SELECT ID, ICName, ChannelCount FROM IC1;"));
@@ -253,7 +192,7 @@ namespace tests
                 using (var f = new JaldaNo())
                 {
                     Ui.Show(f);
-                    var said = Modal(() => Ui.Get<ToolStripMenuItem>(f, "MenuItem_UpdateMCU").PerformClick(), Pick(tklib), Press("OK"));
+                    var said = Ui.Modal(() => Ui.Get<ToolStripMenuItem>(f, "MenuItem_UpdateMCU").PerformClick(), Ui.Pick(tklib), Ui.Press("OK"));
                     Assert.Equal("MCUlib's format dismatch with the tool's mculib, please contact the provider!", said[1]);
                 }
                 Assert.Equal("1.0", Sql(lib, "SELECT Version FROM Version;"));
@@ -273,7 +212,7 @@ namespace tests
                 using (var f = new JaldaNo())
                 {
                     Ui.Show(f);
-                    var said = Modal(() => Ui.Get<ToolStripMenuItem>(f, "MenuItem_ChinaFT").PerformClick(), Press("OK"));
+                    var said = Ui.Modal(() => Ui.Get<ToolStripMenuItem>(f, "MenuItem_ChinaFT").PerformClick(), Ui.Press("OK"));
                     Assert.Equal("Language changed. It takes effect after a restart.", said[0]);
                 }
                 Assert.Contains("key=\"Language\" value=\"2\"", File.ReadAllText(cfg));
@@ -288,7 +227,7 @@ namespace tests
             {
                 Ui.Show(f);
                 string[] texts = null;
-                Modal(() => Ui.Get<ToolStripMenuItem>(f, "MenuItem_About").PerformClick(), a =>
+                Ui.Modal(() => Ui.Get<ToolStripMenuItem>(f, "MenuItem_About").PerformClick(), a =>
                 {
                     texts = a.Controls.Cast<Control>().Select(c => c.Text).ToArray();
                     a.Close();
@@ -354,7 +293,7 @@ namespace tests
                 {
                     Ui.Show(f);
                     DownloadForm d = null;
-                    Pump(() => (d = Application.OpenForms.OfType<DownloadForm>().FirstOrDefault(x => !x.InvokeRequired)) != null, 10000);
+                    Ui.Pump(() => (d = Application.OpenForms.OfType<DownloadForm>().FirstOrDefault(x => !x.InvokeRequired)) != null, 10000);
                     Assert.Equal("1.1", Ui.Get<LinkLabel>(d, "linkLab_soft").Text);
                     Assert.False(Ui.Get<Panel>(d, "panel_mcu").Visible);
                     d.Close();
@@ -395,9 +334,9 @@ namespace tests
             PublicClass.cmd_touch_keydiagnosis_stop(out code, out msg);   // 打开板
             Func<bool> boardOpen = () => Ui.Get<communication.communication>(
                 typeof(PublicClass).GetField("comm", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null), "communicationObj").IsOpen;
-            Modal(f.Close, Press("No"));
+            Ui.Modal(f.Close, Ui.Press("No"));
             Assert.True(!f.IsDisposed && boardOpen());
-            Modal(f.Close, Press("Yes"));
+            Ui.Modal(f.Close, Ui.Press("Yes"));
             Assert.True(f.IsDisposed && !boardOpen());
         }
     }

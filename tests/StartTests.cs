@@ -8,6 +8,8 @@ namespace tests
     // 启动（Program 的四种参数形式）与选择芯片型号
     public class StartTests
     {
+        static StartTests() { Ui.Prepare(); }
+
         [Fact]
         public void StartWithoutArgumentsFillsChipListAndConfiguredLanguage()
         {

@@ -15,33 +15,7 @@ namespace tests
     [Collection("board")]
     public class WaveSliderJobsTests
     {
-        // 程序从 Application.StartupPath（测试宿主目录）读 resource/
-        static WaveSliderJobsTests()
-        {
-            string dst = Path.Combine(Application.StartupPath, "resource");
-            Directory.CreateDirectory(dst);
-            foreach (string file in Directory.GetFiles(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "resource")))
-                File.Copy(file, Path.Combine(dst, Path.GetFileName(file)), true);
-        }
-
-        static void Pump(Func<bool> done, int ms)
-        {
-            var end = DateTime.Now.AddMilliseconds(ms);
-            while (!done() && DateTime.Now < end) { Application.DoEvents(); Thread.Sleep(20); }
-        }
-
-        // 窗体（可按类型名）显示后在其消息循环中执行 act，再关闭它
-        static void WhenShown<T>(Action<T> act, string name = null) where T : Form
-        {
-            var t = new System.Windows.Forms.Timer { Interval = 100 };
-            t.Tick += (s, e) =>
-            {
-                var f = Application.OpenForms.OfType<T>().FirstOrDefault(x => name == null || x.GetType().Name == name);
-                if (f == null) return;
-                t.Dispose(); act(f); f.Close();
-            };
-            t.Start();
-        }
+        static WaveSliderJobsTests() { Ui.Prepare(); }
 
         // 关闭出现的消息框并记下其文字
         static System.Windows.Forms.Timer Boxes(out List<string> texts)
@@ -61,33 +35,18 @@ namespace tests
             return t;
         }
 
-        static object Board(string field)
-        {
-            return typeof(USBHIDControl.USBHID).Assembly.GetType("USBHIDControl.Board")
-                .GetField(field, System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic).GetValue(null);
-        }
-
-        // 管脚选为按键（如 FormPin 关闭时所写），锁定通道；tune 时逐个调教各通道
+        // 锁定通道；tune 时逐个调教各通道
         static JaldaNo Locked(bool tune, params string[] chans)
         {
-            var f = new JaldaNo();
-            Ui.Show(f);
-            foreach (var p in f.pinToChannelLst)
-                if (Array.IndexOf(chans, p.curChannel) >= 0) { p.bSelected = true; p.type = 1; }
-            Ui.Call(f, "OpenProject", "", false);
-            Ui.Call(f, "btn_LockChannel_Click", null, EventArgs.Empty);
-            Pump(() => Ui.Get<bool>(f, "bAjustReadStatusThreadFinish"), 30000);
-            Pump(() => false, 300);
+            var f = Ui.Locked(new JaldaNo(), chans);
             for (int k = 0; tune && k < chans.Length; k++)
-            {
-                WhenShown<SingleChannelTestMainFrom>(m =>
+                Ui.Modal(() => Ui.Call(f, "cs_Click", Ui.Squares(f)[k], EventArgs.Empty), m =>
                 {
-                    var sf = (SingleChannelTestForm)m.GetTab().TabPages[0].Controls[0];
+                    var sf = (SingleChannelTestForm)((SingleChannelTestMainFrom)m).GetTab().TabPages[0].Controls[0];
                     Ui.Call(sf, "btn_StarStop_Click", null, EventArgs.Empty);
-                    Pump(() => !Ui.Get<Thread>(sf, "td").IsAlive, 30000);
+                    Ui.Pump(() => !Ui.Get<Thread>(sf, "td").IsAlive, 30000);
+                    m.Close();
                 });
-                Ui.Call(f, "cs_Click", Ui.Get<List<ChannelStatus>>(f, "csLst")[k], EventArgs.Empty);
-            }
             return f;
         }
 
@@ -98,7 +57,7 @@ namespace tests
             Ui.Get<Button>(f, "btn_key_slider_test").ContextMenuStrip.Items[item].PerformClick();
         }
 
-        static string[] Names(WaveDataForm w, string chart)
+        static string[] Names(Form w, string chart)
         {
             return Ui.Get<ChartControl>(w, chart).Series.Cast<Series>().Where(s => s.Points.Count > 0).Select(s => s.Name).ToArray();
         }
@@ -109,21 +68,21 @@ namespace tests
             using (var f = Locked(false, "1"))
             {
                 string[] names = null; List<string[]> rows = null; bool sampling = false; Thread reader = null;
-                WhenShown<SingleChannelTestMainFrom>(m =>
+                Ui.Modal(() => Ui.Call(f, "cs_Click", Ui.Squares(f)[0], EventArgs.Empty), m =>
                 {
-                    WhenShown<WaveDataForm>(w =>
+                    Ui.Modal(() => Ui.Call(((SingleChannelTestMainFrom)m).GetTab().TabPages[0].Controls[0], "btn_WaveData_Click", null, EventArgs.Empty), w =>
                     {
                         Ui.Call(w, "wave_btn_StartStop_Click", null, EventArgs.Empty);
                         var csv = Ui.Get<List<string[]>>(w, "lstCSVData");
-                        Pump(() => csv.Skip(2).Any(r => int.Parse(r[2]) > 100), 5000);   // 触摸段
+                        Ui.Pump(() => csv.Skip(2).Any(r => int.Parse(r[2]) > 100), 5000);   // 触摸段
                         names = Names(w, "chartControl1");
                         rows = csv.Skip(2).ToList();
-                        sampling = Board("single") != null;
+                        sampling = Ui.Board("single") != null;
                         reader = Ui.Get<Thread>(w, "keystatusThread");
+                        w.Close();
                     });
-                    Ui.Call(m.GetTab().TabPages[0].Controls[0], "btn_WaveData_Click", null, EventArgs.Empty);
+                    m.Close();
                 });
-                Ui.Call(f, "cs_Click", Ui.Get<List<ChannelStatus>>(f, "csLst")[0], EventArgs.Empty);
                 Assert.Equal(new[] { "TK1_RD", "TK1_BL" }, names);
                 Assert.True(sampling);
                 Assert.All(rows, r => Assert.Equal(int.Parse(r[0]) - int.Parse(r[1]), int.Parse(r[2])));
@@ -131,7 +90,7 @@ namespace tests
                 Assert.Contains(rows, r => int.Parse(r[2]) > 100);
                 Assert.Contains(rows, r => int.Parse(r[2]) < 50);
                 Assert.False(reader.IsAlive);                                       // 关闭即停止读取
-                Assert.Null(Board("single"));                                       // 并发送停止命令
+                Assert.Null(Ui.Board("single"));                                    // 并发送停止命令
             }
         }
 
@@ -146,18 +105,18 @@ namespace tests
                 int rows = 0, gate = 0, cleared = -1; object diag = 1;
                 using (Boxes(out boxes))
                 {
-                    WhenShown<WaveDataForm>(w =>
+                    Ui.Modal(() => Ui.Call(f, "aj_btn_WaveForm_Click", null, EventArgs.Empty), w =>
                     {
                         var start = Ui.Get<Button>(w, "wave_btn_StartStop");
                         idle = start.Text;
                         Ui.Call(w, "wave_btn_StartStop_Click", null, EventArgs.Empty);   // 未选通道
-                        Pump(() => boxes.Count > 0, 2000);
+                        Ui.Pump(() => boxes.Count > 0, 2000);
                         idle += start.Text;
                         Ui.Get<CheckBox[]>(w, "chks")[1].Checked = true;
                         Ui.Get<ComboBox>(w, "cmb_Infor").SelectedIndex = 2;                // Differ
                         Ui.Call(w, "wave_btn_StartStop_Click", null, EventArgs.Empty);
                         var keys = Ui.Get<Panel>(w, "panel_showbtnstatus");
-                        Pump(() => pressed = keys.Controls.OfType<Channel>().Any(c => c.Mark == "TK1"), 4000);
+                        Ui.Pump(() => pressed = keys.Controls.OfType<Channel>().Any(c => c.Mark == "TK1"), 4000);
                         names = Names(w, "chartControl1");
                         lines = string.Join(",", ((SwiftPlotDiagram)Ui.Get<ChartControl>(w, "chartControl1").Diagram).AxisY.ConstantLines.Select(l => l.Name + "=" + l.AxisValue));
                         gate = Ui.Get<int[]>(w, "gates")[0];
@@ -169,9 +128,9 @@ namespace tests
                         Ui.Call(w, "wave_btn_Clear_Click", null, EventArgs.Empty);
                         cleared = Ui.Get<ChartControl>(w, "chartControl1").Series[0].Points.Count;
                         Ui.Call(w, "wave_btn_StartStop_Click", null, EventArgs.Empty);
-                        diag = Board("diag");
+                        diag = Ui.Board("diag");
+                        w.Close();
                     });
-                    Ui.Call(f, "aj_btn_WaveForm_Click", null, EventArgs.Empty);
                 }
                 Assert.Equal("StartStart", idle);
                 Assert.Equal(new[] { "Select channels first!" }, boxes);
@@ -201,19 +160,14 @@ namespace tests
                 {
                     Ui.Get<CheckBox[]>(w, "chks")[ch].Checked = true;
                     Ui.Call(w, "wave_btn_StartStop_Click", null, EventArgs.Empty);
-                    Pump(() => false, 600);
+                    Ui.Pump(() => false, 600);
                     Ui.Call(w, "wave_btn_StartStop_Click", null, EventArgs.Empty);
                 }
                 List<string> boxes;
                 using (Boxes(out boxes))
                 {
-                    WhenShown<Form>(d =>                                                 // 保存对话框：输入文件名并保存
-                    {
-                        d.Controls.OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = path;
-                        d.Controls.OfType<Button>().First(b => b.Text == "Save").PerformClick();
-                    }, "DialogForm");
-                    Ui.Call(w, "wave_btn_Export_Click", null, EventArgs.Empty);
-                    Pump(() => boxes.Count > 0, 2000);
+                    Ui.Modal(() => Ui.Call(w, "wave_btn_Export_Click", null, EventArgs.Empty), Ui.Pick(path));   // 保存对话框
+                    Ui.Pump(() => boxes.Count > 0, 2000);
                 }
                 Assert.Equal(new[] { "Data saved." }, boxes);
                 var lines = File.ReadAllLines(path);
@@ -237,12 +191,12 @@ namespace tests
                 var keys = Ui.Get<List<Channel>>(k, "channelLst");
                 Assert.Equal(new[] { "TK1", "TK2" }, keys.Select(c => c.Mark));
                 var lit = new HashSet<string>();
-                Pump(() => { lit.UnionWith(keys.Where(c => c.SetStatus).Select(c => c.Mark)); return lit.Count == 2; }, 5000);
+                Ui.Pump(() => { lit.UnionWith(keys.Where(c => c.SetStatus).Select(c => c.Mark)); return lit.Count == 2; }, 5000);
                 Assert.Equal(2, lit.Count);
                 var reader = Ui.Get<Thread>(k, "keystatusThread");
                 k.Close();
                 Assert.False(reader.IsAlive);
-                Assert.Null(Board("diag"));
+                Assert.Null(Ui.Board("diag"));
             }
         }
 
@@ -264,15 +218,15 @@ namespace tests
                     if (type == 0) Ui.Call(s, "button_StartOrStop_Click", null, EventArgs.Empty);   // 刻度为空
                     scale.Text = type == 0 ? "40" : "24";
                     Ui.Call(s, "button_StartOrStop_Click", null, EventArgs.Empty);    // 未选管脚
-                    Pump(() => boxes.Count == b0 + 2 - type, 2000);
+                    Ui.Pump(() => boxes.Count == b0 + 2 - type, 2000);
                     foreach (string tk in new[] { "TK2", "TK1" })
                         Ui.Call(s, "LB_Selected", Ui.Get<List<Label>>(s, "labelList").First(l => tk.Equals(l.Tag)), EventArgs.Empty);
                     Ui.Call(s, "button_StartOrStop_Click", null, EventArgs.Empty);
                     var pos = type == 0 ? (Control)Ui.Get<Label>(s, "label_progress") : Ui.Get<PictureBox>(s, "pictureBox2");
                     var want = type == 0 ? new[] { "0:20/40", "0:40/40" } : new[] { "1:12" };
-                    Pump(() => { seen.Add(type + ":" + pos.Text); return want.All(seen.Contains); }, 6000);
+                    Ui.Pump(() => { seen.Add(type + ":" + pos.Text); return want.All(seen.Contains); }, 6000);
                     s.Close();                                                       // 运行中拒绝关闭
-                    Pump(() => boxes.Count == b0 + 3 - type, 2000);
+                    Ui.Pump(() => boxes.Count == b0 + 3 - type, 2000);
                     Assert.True(s.Visible);
                     Ui.Call(s, "button_StartOrStop_Click", null, EventArgs.Empty);
                     Ui.Call(s, "button_reset_Click", null, EventArgs.Empty);
@@ -283,7 +237,7 @@ namespace tests
                 Assert.Superset(new HashSet<string> { "0:20/40", "0:40/40", "1:12" }, seen);
                 string order = "Select the slider or wheel channels in order first!", running = "The test is running. Stop it before closing the window!";
                 Assert.Equal(new[] { "ScaleError!", order, running, "|", order, running, "|" }, boxes);
-                Assert.Equal(new List<int> { 2, 1 }, (List<int>)Board("acOrder"));
+                Assert.Equal(new List<int> { 2, 1 }, (List<int>)Ui.Board("acOrder"));
             }
         }
 
@@ -303,8 +257,8 @@ namespace tests
                     Ui.Get<TextBox>(s, "textBox_scale").Text = "40";
                     Ui.Call(s, "LB_Selected", Ui.Get<List<Label>>(s, "labelList").First(l => "TK0".Equals(l.Tag)), EventArgs.Empty);
                     Ui.Call(s, "button_StartOrStop_Click", null, EventArgs.Empty);
-                    var sent = (List<ushort>)Board("thresholds");
-                    Pump(() => ((List<int>)Board("acOrder")).SequenceEqual(new[] { 0 }), 3000);
+                    var sent = (List<ushort>)Ui.Board("thresholds");
+                    Ui.Pump(() => ((List<int>)Ui.Board("acOrder")).SequenceEqual(new[] { 0 }), 3000);
                     Ui.Call(s, "button_StartOrStop_Click", null, EventArgs.Empty);
                     Assert.Equal(Enumerable.Range(0, 20).Select(i => (ushort)(150 + i)), sent);
                 }
