@@ -1086,9 +1086,13 @@ namespace SELMEDOR
                 endScale = data[5];
                 if (lastCount != curScale)
                 {
-                    this.label_progress.Text = curScale + "/" + endScale;
-                    if (curScale <= endScale && curScale <= this.progressBar1.Maximum)
-                        this.progressBar1.Value = curScale;
+                    // 与ScaleStatusRunning相同，进度显示交给界面线程更新
+                    this.Invoke(new MethodInvoker(delegate ()
+                    {
+                        this.label_progress.Text = curScale + "/" + endScale;
+                        if (curScale <= endScale && curScale <= this.progressBar1.Maximum)
+                            this.progressBar1.Value = curScale;
+                    }));
                     Application.DoEvents();
                     lastCount = curScale;
                 }
