@@ -35,7 +35,7 @@ INSERT INTO Language (Name, SimplifiedChinese, TraditionalChinese, English) VALU
 ('par_lab_ic', 'IC型号', 'IC型號', 'IC model'),
 ('par_lab_parset', '参数设置', '參數設置', 'Parameters'),
 ('par_chk_allselect', '全选', '全選', 'All'),
-('par_chk_reselect', '反选', '反選', 'Invert'),
+('par_chk_reselect', '反选', '反選', 'Inv.'),
 ('par_btn_lockchannel1', '锁定通道', '鎖定通道', 'Lock channels'),
 ('par_btn_lockchannel2', '解锁通道', '解鎖通道', 'Unlock channels'),
 ('par_btn_input', '导入参数配置', '導入參數配置', 'Import parameters'),
@@ -401,8 +401,8 @@ UPDATE IC3 SET
     Lable12 = 'Tuning mode',         Value12 = '#0:Calibrate 1:Dynamic',
     Lable13 = 'Supply voltage',      Value13 = '#3300:3.3V 5000:5.0V',
     TKLable0 = 'Clock', TKLable1 = 'Resolution', TKLable2 = 'Baseline adjust', TKLable3 = 'Reference voltage',
-    TKLable4 = 'Threshold coefficient', TKLable5 = 'Adjust value', TKLable6 = 'EMC mode',
-    TKLable7 = 'Baseline', TKLable8 = 'CP', TKLable9 = 'SNR', TKLable10 = 'Change (1/1000)', TKLable11 = 'Delta',
+    TKLable4 = 'Thresh. coef.', TKLable5 = 'Adjust value', TKLable6 = 'EMC mode',
+    TKLable7 = 'Baseline', TKLable8 = 'CP', TKLable9 = 'SNR', TKLable10 = 'Change ‰', TKLable11 = 'Delta',
     TKLable12 = 'Fine tune', TKLable13 = 'Reserved';
 
 COMMIT;
