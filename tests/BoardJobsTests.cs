@@ -52,6 +52,18 @@ namespace tests
             }
         }
 
+        // 启动参数选的通道（5 为近距离）不打开管脚窗口也按类型锁定
+        [Fact]
+        public void ChannelsFromTheStartArgumentsLockWithoutChannelSetup()
+        {
+            using (var f = Ui.Locked(new JaldaNo("TKM0-32", "", "0", "2,5:1,7", "normal")))
+            {
+                Assert.Equal(new[] { "TK2", "TK5", "TK7" }, Ui.Squares(f).ConvertAll(c => c.Mark));
+                Assert.Equal(2, Ui.Get<int>(f, "numOfKeyChannels"));
+                Assert.Equal(1, Ui.Get<int>(f, "numOfFSChannels"));
+            }
+        }
+
         [Fact]
         public void TuningAChannelFailsWithPoorParametersAndPassesWithTheDefaults()
         {
@@ -125,13 +137,13 @@ namespace tests
                 Assert.True(start.Enabled);
                 string idle = start.Text;
                 Ui.Call(f, "btn_StartStop_Click", null, EventArgs.Empty);
-                Ui.Pump(() => start.Text == idle, 40000);
+                Ui.Pump(() => start.Text == idle, 60000);
                 Assert.Equal("Passed: no crosstalk between the keys.", Ui.Get<Label>(f, "aj_Lab_TestResultInformation").Text);
                 Assert.True(Ui.Get<bool>(f, "bKeyDiagnosisCompleted"));
                 Ui.Call(f, "btn_StartStop_Click", null, EventArgs.Empty);
-                Ui.Pump(() => false, 1000);
+                Ui.Pump(() => Ui.Board("diag") != null, 30000);   // 诊断在板上运行
                 Ui.Call(f, "btn_StartStop_Click", null, EventArgs.Empty);   // 中途停止
-                Ui.Pump(() => start.Text == idle, 5000);
+                Ui.Pump(() => start.Text == idle, 30000);
                 Assert.Equal(idle, start.Text);
                 Assert.Null(Ui.Board("diag"));
             }

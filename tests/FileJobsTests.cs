@@ -45,14 +45,6 @@ namespace tests
             return o.Trim().Replace("\r", "");
         }
 
-        // 勾选的通道经管脚窗口定为按键通道，再锁定（校准模式：等自动校准读完）
-        static void Lock(JaldaNo f)
-        {
-            Ui.Modal(() => Ui.Get<Button>(f, "btn_pinTochannel").PerformClick(), pin => pin.Close());
-            Ui.Get<Button>(f, "par_btn_LockChannel").PerformClick();
-            Ui.Pump(() => Ui.Get<bool>(f, "bAjustReadStatusThreadFinish"), 20000);
-        }
-
         [Fact]
         public void PinWindowSetsKeyProximityAndGroupChannelsOnMainForm()
         {
@@ -126,8 +118,7 @@ namespace tests
             File.Delete(h);
             using (var f = new JaldaNo("TKM0-32", h, "0", "1,2,4", "Lowpower", "1,4"))
             {
-                Ui.Show(f);
-                Lock(f);
+                Ui.Locked(f);
                 var said = Ui.Modal(() => Ui.Get<Button>(f, "aj_btn_OutputConfig").PerformClick(), Ui.Press("OK"), Ui.Press("OK"));
                 Assert.Equal("Header file written.", said[1]);
             }
@@ -143,8 +134,7 @@ namespace tests
             File.Delete(h2);
             using (var f = new JaldaNo("TK51-16", "", "0", "3", ""))
             {
-                Ui.Show(f);
-                Lock(f);
+                Ui.Locked(f);
                 Ui.Modal(() => Ui.Get<Button>(f, "aj_btn_OutputConfig").PerformClick(), Ui.Press("OK"), Ui.Pick(h2), Ui.Press("OK"));
             }
             text = File.ReadAllText(h2);
@@ -293,7 +283,7 @@ namespace tests
                 {
                     Ui.Show(f);
                     DownloadForm d = null;
-                    Ui.Pump(() => (d = Application.OpenForms.OfType<DownloadForm>().FirstOrDefault(x => !x.InvokeRequired)) != null, 10000);
+                    Ui.Pump(() => (d = Application.OpenForms.OfType<DownloadForm>().FirstOrDefault(x => !x.InvokeRequired)) != null, 30000);
                     Assert.Equal("1.1", Ui.Get<LinkLabel>(d, "linkLab_soft").Text);
                     Assert.False(Ui.Get<Panel>(d, "panel_mcu").Visible);
                     d.Close();

@@ -104,16 +104,13 @@ namespace tests
             return null;
         }
 
-        // 如 FormPin 关闭时所写：这些通道的管脚选为按键（type 1），再锁定通道
+        // 如用户：勾选这些通道（已勾选的保留），按"锁定通道"，不应有提示，等自动校准读完、等待窗口关闭
         public static JaldaNo Locked(JaldaNo f, params string[] chans)
         {
             Show(f);
-            foreach (var p in f.pinToChannelLst)
-                if (Array.IndexOf(chans, p.curChannel) >= 0) { p.bSelected = true; p.type = 1; }
-            Call(f, "OpenProject", "", false);
-            Call(f, "btn_LockChannel_Click", null, EventArgs.Empty);
-            Pump(() => Get<bool>(f, "bAjustReadStatusThreadFinish"), 30000);
-            Pump(() => false, 300);
+            foreach (string c in chans) Get<CheckBox[]>(f, "CHS")[int.Parse(c)].Checked = true;
+            Assert.Empty(Modal(() => Get<Button>(f, "par_btn_LockChannel").PerformClick(), b => b.Close()));
+            Pump(() => Get<bool>(f, "bAjustReadStatusThreadFinish") && !Get<System.Threading.Thread>(f, "ReadStatus").IsAlive && !Get<Form>(f, "Messageform").Visible, 30000);
             return f;
         }
 

@@ -57,6 +57,8 @@ namespace SELMEDOR
                 }
                 grp_ChannelTest.Enabled = true;
                 panel_ChannelStatus.Enabled = true;
+                //管脚按通道勾选（手动勾选、导入、启动参数）定类型，未打开管脚窗口也可锁定
+                PinsFromChannels();
 
                 // uParSetting[12] equal to 0 selects the calibration path with the background
                 // parameter read. Any other value selects dynamic debugging, which skips channel

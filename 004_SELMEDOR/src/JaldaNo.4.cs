@@ -74,16 +74,23 @@ namespace SELMEDOR
                 pinFrm?.Dispose();
                 pinFrm = null;
                 //管脚窗口按主界面当前勾选的通道显示（手动勾选、导入、启动参数），关闭时OpenProject按其回写
-                foreach (PINToTKChannel pin in pinToChannelLst)
-                {
-                    CheckBox chk = CHS[Convert.ToInt32(pin.curChannel)];
-                    pin.bSelected = chk.Checked;
-                    pin.type = !chk.Checked ? 0 : (chk.BackColor == Color.LawnGreen ? 2 : 1);
-                }
+                PinsFromChannels();
                 pinFrm = new FormPin(this);
                 pinFrm.openProject = this.OpenProject;
             }
             pinFrm.ShowDialog();
+        }
+        /// <summary>
+        /// 管脚选择及类型跟随主界面通道勾选：勾选为按键(type 1)，LawnGreen为近距离(type 2)，未勾选为0
+        /// </summary>
+        private void PinsFromChannels()
+        {
+            foreach (PINToTKChannel pin in pinToChannelLst)
+            {
+                CheckBox chk = CHS[Convert.ToInt32(pin.curChannel)];
+                pin.bSelected = chk.Checked;
+                pin.type = !chk.Checked ? 0 : (chk.BackColor == Color.LawnGreen ? 2 : 1);
+            }
         }
         /// <summary>
         /// FormPin关闭时调用（curChannel为空）：其已将管脚选择及类型写回pinToChannelLst，
