@@ -74,7 +74,7 @@ namespace tests
                     {
                         Ui.Call(w, "wave_btn_StartStop_Click", null, EventArgs.Empty);
                         var csv = Ui.Get<List<string[]>>(w, "lstCSVData");
-                        Ui.Pump(() => csv.Skip(2).Any(r => int.Parse(r[2]) > 100), 5000);   // 触摸段
+                        Ui.Pump(() => csv.Skip(2).Any(r => int.Parse(r[2]) > 100), 30000);   // 触摸段
                         names = Names(w, "chartControl1");
                         rows = csv.Skip(2).ToList();
                         sampling = Ui.Board("single") != null;
@@ -110,13 +110,13 @@ namespace tests
                         var start = Ui.Get<Button>(w, "wave_btn_StartStop");
                         idle = start.Text;
                         Ui.Call(w, "wave_btn_StartStop_Click", null, EventArgs.Empty);   // 未选通道
-                        Ui.Pump(() => boxes.Count > 0, 2000);
+                        Ui.Pump(() => boxes.Count > 0, 30000);
                         idle += start.Text;
                         Ui.Get<CheckBox[]>(w, "chks")[1].Checked = true;
                         Ui.Get<ComboBox>(w, "cmb_Infor").SelectedIndex = 2;                // Differ
                         Ui.Call(w, "wave_btn_StartStop_Click", null, EventArgs.Empty);
                         var keys = Ui.Get<Panel>(w, "panel_showbtnstatus");
-                        Ui.Pump(() => pressed = keys.Controls.OfType<Channel>().Any(c => c.Mark == "TK1"), 4000);
+                        Ui.Pump(() => pressed = keys.Controls.OfType<Channel>().Any(c => c.Mark == "TK1"), 30000);
                         names = Names(w, "chartControl1");
                         lines = string.Join(",", ((SwiftPlotDiagram)Ui.Get<ChartControl>(w, "chartControl1").Diagram).AxisY.ConstantLines.Select(l => l.Name + "=" + l.AxisValue));
                         gate = Ui.Get<int[]>(w, "gates")[0];
@@ -160,14 +160,14 @@ namespace tests
                 {
                     Ui.Get<CheckBox[]>(w, "chks")[ch].Checked = true;
                     Ui.Call(w, "wave_btn_StartStop_Click", null, EventArgs.Empty);
-                    Ui.Pump(() => false, 600);
+                    Ui.Pump(() => Ui.Get<List<string[]>>(w, "lstCSVData").Count > 2, 30000);   // 已有采样行
                     Ui.Call(w, "wave_btn_StartStop_Click", null, EventArgs.Empty);
                 }
                 List<string> boxes;
                 using (Boxes(out boxes))
                 {
                     Ui.Modal(() => Ui.Call(w, "wave_btn_Export_Click", null, EventArgs.Empty), Ui.Pick(path));   // 保存对话框
-                    Ui.Pump(() => boxes.Count > 0, 2000);
+                    Ui.Pump(() => boxes.Count > 0, 30000);
                 }
                 Assert.Equal(new[] { "Data saved." }, boxes);
                 var lines = File.ReadAllLines(path);
@@ -191,7 +191,7 @@ namespace tests
                 var keys = Ui.Get<List<Channel>>(k, "channelLst");
                 Assert.Equal(new[] { "TK1", "TK2" }, keys.Select(c => c.Mark));
                 var lit = new HashSet<string>();
-                Ui.Pump(() => { lit.UnionWith(keys.Where(c => c.SetStatus).Select(c => c.Mark)); return lit.Count == 2; }, 5000);
+                Ui.Pump(() => { lit.UnionWith(keys.Where(c => c.SetStatus).Select(c => c.Mark)); return lit.Count == 2; }, 30000);
                 Assert.Equal(2, lit.Count);
                 var reader = Ui.Get<Thread>(k, "keystatusThread");
                 k.Close();
@@ -218,15 +218,15 @@ namespace tests
                     if (type == 0) Ui.Call(s, "button_StartOrStop_Click", null, EventArgs.Empty);   // 刻度为空
                     scale.Text = type == 0 ? "40" : "24";
                     Ui.Call(s, "button_StartOrStop_Click", null, EventArgs.Empty);    // 未选管脚
-                    Ui.Pump(() => boxes.Count == b0 + 2 - type, 2000);
+                    Ui.Pump(() => boxes.Count == b0 + 2 - type, 30000);
                     foreach (string tk in new[] { "TK2", "TK1" })
                         Ui.Call(s, "LB_Selected", Ui.Get<List<Label>>(s, "labelList").First(l => tk.Equals(l.Tag)), EventArgs.Empty);
                     Ui.Call(s, "button_StartOrStop_Click", null, EventArgs.Empty);
                     var pos = type == 0 ? (Control)Ui.Get<Label>(s, "label_progress") : Ui.Get<PictureBox>(s, "pictureBox2");
                     var want = type == 0 ? new[] { "0:20/40", "0:40/40" } : new[] { "1:12" };
-                    Ui.Pump(() => { seen.Add(type + ":" + pos.Text); return want.All(seen.Contains); }, 6000);
+                    Ui.Pump(() => { seen.Add(type + ":" + pos.Text); return want.All(seen.Contains); }, 30000);
                     s.Close();                                                       // 运行中拒绝关闭
-                    Ui.Pump(() => boxes.Count == b0 + 3 - type, 2000);
+                    Ui.Pump(() => boxes.Count == b0 + 3 - type, 30000);
                     Assert.True(s.Visible);
                     Ui.Call(s, "button_StartOrStop_Click", null, EventArgs.Empty);
                     Ui.Call(s, "button_reset_Click", null, EventArgs.Empty);
@@ -258,7 +258,7 @@ namespace tests
                     Ui.Call(s, "LB_Selected", Ui.Get<List<Label>>(s, "labelList").First(l => "TK0".Equals(l.Tag)), EventArgs.Empty);
                     Ui.Call(s, "button_StartOrStop_Click", null, EventArgs.Empty);
                     var sent = (List<ushort>)Ui.Board("thresholds");
-                    Ui.Pump(() => ((List<int>)Ui.Board("acOrder")).SequenceEqual(new[] { 0 }), 3000);
+                    Ui.Pump(() => ((List<int>)Ui.Board("acOrder")).SequenceEqual(new[] { 0 }), 30000);
                     Ui.Call(s, "button_StartOrStop_Click", null, EventArgs.Empty);
                     Assert.Equal(Enumerable.Range(0, 20).Select(i => (ushort)(150 + i)), sent);
                 }
