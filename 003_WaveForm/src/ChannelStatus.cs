@@ -126,11 +126,11 @@ namespace WaveForm
 
         private void Channel_Click(object sender, EventArgs e)
         {
-            // Either click leaves the fill yellow and toggles bSelect; the colour in use before
-            // selecting is saved in prevColor.
+            // Selecting fills yellow and deselecting restores the earlier fill, toggling bSelect;
+            // the colour in use before selecting is saved in prevColor.
             if (bSelect)
             {
-                setColor = Color.Yellow;
+                setColor = prevColor;
                 bSelect = false;
             }
             else
