@@ -187,18 +187,19 @@ namespace WaveForm
                 // 绘制细线及刻度
                 Pen pen = new Pen(Color.Black, 1);
                 pen.DashStyle = System.Drawing.Drawing2D.DashStyle.DashDotDot;
+                Font font = new System.Drawing.Font("Arial", 8, FontStyle.Regular);
                 for (int i = 0; i <= 10; i++)
                 {
                     // 绘制水平横轴线，及左侧Y坐标值
                     Point pt1 = new Point(iLeft - 5, i * 40 + iTop);
                     Point pt2 = new Point(800 + iLeft, i * 40 + iTop); ;
                     g.DrawLine(pen, pt1, pt2);
-                    g.DrawString(iY_ST.ToString("#,##"), new System.Drawing.Font("Arial", 8, FontStyle.Regular), System.Drawing.Brushes.Black, new System.Drawing.PointF(iLeft-40 , 400 + iTop - 8));
+                    g.DrawString(iY_ST.ToString("#,##"), font, System.Drawing.Brushes.Black, new System.Drawing.PointF(iLeft-40 , 400 + iTop - 8));
                     int iY = iY_ED - i * iY_Step;
                     // The "#,##" format prints zero as an empty string, so zero gets an explicit
                     // "0".
                     String strY = (iY != 0) ? iY.ToString("#,##") : "0";
-                    g.DrawString(strY, new System.Drawing.Font("Arial", 8, FontStyle.Regular), System.Drawing.Brushes.Black, new System.Drawing.PointF(iLeft - 40, i * 40 + iTop - 8));
+                    g.DrawString(strY, font, System.Drawing.Brushes.Black, new System.Drawing.PointF(iLeft - 40, i * 40 + iTop - 8));
 
                     //绘制垂直轴线及对应X坐标
                     if (i < 10)
@@ -215,7 +216,7 @@ namespace WaveForm
                             // Rounds the left-edge value down to a whole grid column, e.g. 50
                             // becomes 40.
                             iX_ST = iMoveCount / iX_Step * iX_Step;
-                            g.DrawString((iX_ST + (i + 1) * iX_Step).ToString("#,##"), new System.Drawing.Font("Arial", 8, FontStyle.Regular), System.Drawing.Brushes.Black, new System.Drawing.PointF((i + 1) * 80 + iLeft - 10 - Convert.ToInt32(iMod1 / fXstep), 410 + iTop));
+                            g.DrawString((iX_ST + (i + 1) * iX_Step).ToString("#,##"), font, System.Drawing.Brushes.Black, new System.Drawing.PointF((i + 1) * 80 + iLeft - 10 - Convert.ToInt32(iMod1 / fXstep), 410 + iTop));
                         }
                         else
                         {
@@ -223,8 +224,8 @@ namespace WaveForm
                             pt2 = new Point((i + 1) * 80 + iLeft, 405+iTop);
 
                             g.DrawLine(pen, pt1, pt2);
-                            g.DrawString((iX_ST + (i + 1) * iX_Step).ToString("#,##"), new System.Drawing.Font("Arial", 8, FontStyle.Regular), System.Drawing.Brushes.Black, new System.Drawing.PointF((i + 1) * 80 + iLeft - 10, 410 + iTop));
-                            g.DrawString("0", new System.Drawing.Font("Arial", 8, FontStyle.Regular), System.Drawing.Brushes.Black, new System.Drawing.PointF(iLeft, 410 + iTop));
+                            g.DrawString((iX_ST + (i + 1) * iX_Step).ToString("#,##"), font, System.Drawing.Brushes.Black, new System.Drawing.PointF((i + 1) * 80 + iLeft - 10, 410 + iTop));
+                            g.DrawString("0", font, System.Drawing.Brushes.Black, new System.Drawing.PointF(iLeft, 410 + iTop));
                         }
                     }
                 }
@@ -244,10 +245,14 @@ namespace WaveForm
 
                 // 释放资源
                 g.Dispose();
+                font.Dispose();
+                pen.Dispose();
+                origPen.Dispose();
 
                 g = this.CreateGraphics();
                 g.DrawImage(img, new Point(0, 0));
                 g.Dispose();
+                img.Dispose();
             }
             catch (System.Exception ex) {  }
         }
