@@ -365,6 +365,7 @@ namespace SELMEDOR
             catch (Exception ex)
             {
                 System.Console.WriteLine(ex.Message);
+                result = false;
             }
             finally
             {
