@@ -468,6 +468,7 @@ namespace SELMEDOR
             }
             catch (Exception e)
             {
+                ok = false;
                 Console.WriteLine(e.Message);
             }
             finally
