@@ -708,8 +708,8 @@ namespace SELMEDOR
 
         /// <summary>
         /// Each new group goes one 50-pixel row below the last visible one. combineSeq only grows,
-        /// so the default name Group n counts every group made in this window, loaded ones
-        /// included. With two loaded groups, the first one added is Group 2 at gb_combine.Y + 150.
+        /// so the default name Group n stays above every group made or loaded in this window.
+        /// With loaded groups Group 0 and Group 1, the first one added is Group 2 at gb_combine.Y + 150.
         /// </summary>
         private void btn_add_Click(object sender, EventArgs e)
         {
@@ -793,6 +793,10 @@ namespace SELMEDOR
             model.name = gb.Text;
             combinecount++;
             combineSeq++;
+            Match seqMatch = Regex.Match(groupname ?? "", @"^Group (\d+)$");
+            int seqNo;
+            if (seqMatch.Success && int.TryParse(seqMatch.Groups[1].Value, out seqNo) && seqNo >= combineSeq)
+                combineSeq = seqNo + 1;
         }
         private void AddGroup(int no,List<string> ckcb_list, Point p, Size s)
         {
