@@ -736,10 +736,10 @@ namespace SELMEDOR
                                 AjustParameter[k][4] = AjustParameter2[j][4];
                                 j++;
                             }
+                            // Only the first selected pin entry of this type mapped to this channel
+                            // is consulted.
+                            break;
                         }
-                        // Only the first pin entry mapped to this channel is consulted, whether or
-                        // not it matched.
-                        break;
                     }
                 }
             }
@@ -799,8 +799,8 @@ namespace SELMEDOR
                                     AjustParameter[k][6] = AjustParameter2[j][1];
                                     j++;
                                 }
+                                break;
                             }
-                            break;
                         }
                     }
                 }
@@ -1088,6 +1088,11 @@ namespace SELMEDOR
 
                         catch (Exception ex)
                         {
+                            MessageBox.Show(ex.Message);
+                            PublicClass.cmd_touch_keydiagnosis_stop(out oErrorCode, out oErrorMsg);
+                            aj_btn_StartStop.Text = PublicClass.GetLanguageInfor(aj_btn_StartStop.Name + "1");
+                            timer_Status.Enabled = false;
+                            return;
                         }
                     }
                     finally
@@ -1156,7 +1161,10 @@ namespace SELMEDOR
             }
             catch (Exception ex)
             {
-
+                MessageBox.Show(ex.Message);
+                PublicClass.cmd_touch_keydiagnosis_stop(out oErrorCode, out oErrorMsg);
+                aj_btn_StartStop.Text = PublicClass.GetLanguageInfor(aj_btn_StartStop.Name + "1");
+                timer_Status.Enabled = false;
             }
         }
 
