@@ -581,9 +581,9 @@ namespace SELMEDOR
             {
                 if (listCombineChans.Count > 0)
                 {
-                    ushort smallvalue = 0;
                     for (int i = 0; i < listCombineChans.Count; i++)
                     {
+                        ushort smallvalue = 0;
                         object[] result = new object[MAXTKPARAM];
                         CombineGroup cg = listCombineChans[i];
                         foreach (CombineChannels cc in cg.lstCombineChanns)
@@ -592,13 +592,14 @@ namespace SELMEDOR
                             {
                                 for (int k = 0; k < cc.lstCombineResult.Count; k++)
                                 {
-                                    // The accumulated-value column is index 11 when expanded
-                                    // parameters are supported, otherwise index 9. It is reduced
+                                    // The accumulated-value column is index 11 (seven parameter
+                                    // codes, then the six results) with or without expanded
+                                    // parameters, as WriteHeadFileWithCombine reads it. It is reduced
                                     // to the smallest value among the channels. A value of 0
                                     // counts as unset and is replaced by the next value, so 30,
                                     // 20, 25 gives 20. An empty value is copied as it is, as in
                                     // the dialog path, so the header gets 0 for it.
-                                    if ((bSupportTKExpandParam && k == 11) || (!bSupportTKExpandParam && k == 9))
+                                    if (k == 11)
                                     {
                                         if (cc.lstCombineResult[k] != null && "" != cc.lstCombineResult[k].ToString())
                                         {
@@ -648,9 +649,9 @@ namespace SELMEDOR
                 {
                     if (listCombineChans.Count > 0)
                     {
-                        ushort smallvalue = 0;
                         for (int i = 0; i < listCombineChans.Count; i++)
                         {
+                            ushort smallvalue = 0;
                             object[] result = new object[MAXTKPARAM];
                             CombineGroup cg = listCombineChans[i];
                             foreach (CombineChannels cc in cg.lstCombineChanns)
@@ -659,7 +660,7 @@ namespace SELMEDOR
                                 {
                                     for (int k = 0; k < cc.lstCombineResult.Count; k++)
                                     {
-                                        if ((bSupportTKExpandParam && k == 11) || (!bSupportTKExpandParam && k == 9))
+                                        if (k == 11)
                                         {
                                             if (cc.lstCombineResult[k] != null && "" != cc.lstCombineResult[k].ToString())
                                             {
