@@ -1222,7 +1222,12 @@ namespace SELMEDOR
         /// </summary>
         private static void ShowInformation(Label lab, String str)
         {
-            // The label is written directly, with no thread marshalling.
+            // From a worker thread the update runs on the label's UI thread, in order.
+            if (lab.InvokeRequired)
+            {
+                lab.Invoke(new Action(() => lab.Text = str));
+                return;
+            }
             lab.Text = str;
         }
 
@@ -1337,13 +1342,17 @@ namespace SELMEDOR
                     String strTmpEx = "";
 
                     // Each table row is 8 bytes: 6 packed bytes plus 2 speed bytes. If packing
-                    // fails, the 6 bytes are omitted and the row comes out short.
+                    // fails, nothing is written and false is returned.
                     if (Len6ToLen6(btsTmp, out bytTmp, out strTmpEx))
                     {
                         for (int j = 0; j < bytTmp.Length; j++)
                         {
                             strTmp += "0x" + Convert.ToString(bytTmp[j], 16).PadLeft(2, '0') + ",";
                         }
+                    }
+                    else
+                    {
+                        return false;
                     }
 
                     #region  设置medospeed,及低8位和高8位
