@@ -442,6 +442,9 @@ namespace SELMEDOR
                         catch(Exception ex)
                         {
                             Console.WriteLine(ex.Message);
+                            this.bResult = false;
+                            this.timer_Status.Enabled = false;
+                            sig_btn_StartStop.Text = PublicClass.GetLanguageInfor(sig_btn_StartStop.Name + "1");
                         }
 
                         // GetResult copies the current texts into retStrs so the caller can read
