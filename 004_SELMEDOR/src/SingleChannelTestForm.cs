@@ -291,7 +291,7 @@ namespace SELMEDOR
         {
             try
             {
-                for (int i = 0; i < TKLabs.Length; i++)
+                for (int i = 0; i < MAXPARAM; i++)
                 {
                     string tkLable = "TKLable" + i.ToString();
                     string tkValue = "TKValue" + i.ToString();
@@ -303,7 +303,7 @@ namespace SELMEDOR
                     {
                         if (TKLabs[TKLabsLength].Name.Replace("TKLabel_", "") == i.ToString())
                         {
-                            TKLabs[i].Text = text;
+                            TKLabs[TKLabsLength].Text = text;
                             break;
                         }
                     }
@@ -630,6 +630,9 @@ namespace SELMEDOR
                         catch (Exception e2)
                         {
                             Console.WriteLine(e2.Message);
+                            bResult = false;
+                            timer_Status.Enabled = false;
+                            sig_btn_StartStop.Text = PublicClass.GetLanguageInfor(sig_btn_StartStop.Name + "1");
                         }
 
 
@@ -710,6 +713,9 @@ namespace SELMEDOR
             if (!bDone)
             {
                 MessageBox.Show(PublicClass.GetoErrorCodeInfor(oErrorCode) + oErrorMsg);
+                PublicClass.cmd_touch_keydiagnosis_stop(out oErrorCode, out oErrorMsg);
+                timer_Status.Enabled = false;
+                sig_btn_StartStop.Text = PublicClass.GetLanguageInfor(sig_btn_StartStop.Name + "1");
                 return bDone;
             }
 
@@ -829,6 +835,9 @@ namespace SELMEDOR
                     if (!bDone)
                     {
                         MessageBox.Show(PublicClass.GetoErrorCodeInfor(oErrorCode) + oErrorMsg);
+                        PublicClass.cmd_touch_keydiagnosis_stop(out oErrorCode, out oErrorMsg);
+                        timer_Status.Enabled = false;
+                        sig_btn_StartStop.Text = PublicClass.GetLanguageInfor(sig_btn_StartStop.Name + "1");
                         return bDone;
                     }
 
@@ -879,6 +888,8 @@ namespace SELMEDOR
                 else
                 {
                     MessageBox.Show(PublicClass.GetoErrorCodeInfor(oErrorCode) + oErrorMsg);
+                    PublicClass.cmd_touch_keydiagnosis_stop(out oErrorCode, out oErrorMsg);
+                    timer_Status.Enabled = false;
                     sig_btn_StartStop.Text = PublicClass.GetLanguageInfor(sig_btn_StartStop.Name + "1");
                 }
             }
@@ -1205,6 +1216,9 @@ namespace SELMEDOR
                 catch (Exception e2)
                 {
                     Console.WriteLine(e2.Message);
+                    bResult = false;
+                    timer_Status.Enabled = false;
+                    sig_btn_StartStop.Text = PublicClass.GetLanguageInfor(sig_btn_StartStop.Name + "1");
                 }
             }
             finally
@@ -1400,7 +1414,9 @@ namespace SELMEDOR
                 Lstbts6.Add(byptLen6);
             }
             catch
-            { }
+            {
+                bRet = false;
+            }
             return bRet;
         }
         private void SingleChannelTestForm_Load(object sender, EventArgs e)
