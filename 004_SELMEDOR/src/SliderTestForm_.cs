@@ -573,11 +573,10 @@ namespace SELMEDOR
             if (button_StartOrStop.Text == PublicClass.GetLanguageInfor("wave_btn_startstop1"))
             {
                 
-                if (testType == 0)
                 {
                     int scaleValue;
-                    // Only the slider scale is checked here, and it must be a positive integer.
-                    if (!int.TryParse(textBox_scale.Text, out scaleValue) || scaleValue <= 0)
+                    // The scale of the active view is checked here, and it must be a positive integer.
+                    if (!int.TryParse(testType == 0 ? textBox_scale.Text : tb_scale_wheel.Text, out scaleValue) || scaleValue <= 0)
                     {
                         MessageBox.Show(PublicClass.GetLanguageInfor("Slider_Scale")+"Error!");
                         sliderstatusThreadIsRun = false;
@@ -961,6 +960,8 @@ namespace SELMEDOR
                         // reply costs no UI work.
                         if (chnlCount_value != chX)
                         {
+                            this.Invoke((MethodInvoker)delegate
+                            {
                             label_progress.Text = chX.ToString() + "/" + power.ToString();  //顺序-总数
                             // A position above the total raises a message, and the bar keeps its
                             // last value.
@@ -972,6 +973,7 @@ namespace SELMEDOR
                             {
                                 MessageBox.Show(PublicClass.GetLanguageInfor("AbnormalData")+chX.ToString() + PublicClass.GetLanguageInfor("Gross")+power.ToString()+"】");
                             }
+                            });
                             Application.DoEvents();
                             chnlCount_value = chX;
                         }
