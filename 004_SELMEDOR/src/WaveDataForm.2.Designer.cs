@@ -204,7 +204,7 @@ namespace SELMEDOR
 
                 if (System.IO.File.Exists(strCSVPath))
                 {
-                    System.IO.File.Delete(strCSVPath);
+                    strCSVPath = "";
                 }
 
                 lstCSVData.Clear();
