@@ -387,7 +387,7 @@ namespace Touch_Key_Algorithm
             }
             else
             {
-                tkreslult.TKreslult4 = true;
+                tkreslult.TKreslult4 = false;
             }
             tkreslult.TKreslultvalue5 = (ushort)SNR;
             // The required signal is SNR_MIN times the floored noise, so it is never below 5 * 15
@@ -820,7 +820,7 @@ namespace Touch_Key_Algorithm
             }
             else
             {
-                tkreslult.TKreslult4 = true;
+                tkreslult.TKreslult4 = false;
             }
             tkreslult.TKreslultvalue5 = (ushort)SNR;
             if (SNR > (DIFF_MIN_1) )
@@ -894,10 +894,9 @@ namespace Touch_Key_Algorithm
             // parameter note asks for a multiple of 16.
             int len = data_len * 2;
             Int16 CC_value = 0;
-            // At most 60 flagged pairs fit, so more than 7 or 8 keys can overflow it. cc_count is
-            // a byte and would wrap past 255.
-            Byte[,] tk_dig_resault_value = new Byte[60, 2];
-            Byte cc_count = 0;
+            // One row is reserved for every ordered key pair, so all flagged pairs fit.
+            Byte[,] tk_dig_resault_value = new Byte[channelcount * channelcount, 2];
+            int cc_count = 0;
 
             for (byte i = 0; i < channelcount; i++)
             {
