@@ -611,7 +611,7 @@ namespace Touch_Key_Algorithm
             }
             else
             {
-                tkreslult.TKreslult4 = true;
+                tkreslult.TKreslult4 = false;
             }
 
             tkreslult.TKreslultvalue5 = (UInt16)diff_value;
@@ -1101,7 +1101,7 @@ namespace Touch_Key_Algorithm
             }
             else
             {
-                tkreslult.TKreslult4 = true;
+                tkreslult.TKreslult4 = false;
             }
 
             tkreslult.TKreslultvalue5 = (UInt16)diff_value;
