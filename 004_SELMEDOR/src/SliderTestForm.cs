@@ -521,17 +521,13 @@ namespace SELMEDOR
             int count = 0;
             if (this.button_StartOrStop.Text == PublicClass.GetLanguageInfor("wave_btn_startstop1"))
             {
-                if (0 == testType)
+                int scaleValue;
+                // The scale of the active view, slider or wheel, must be a positive integer.
+                if (!int.TryParse(0 == testType ? this.textBox_scale.Text : this.tb_scale_wheel.Text, out scaleValue) || scaleValue <= 0)
                 {
-                    // The slider scale must be a positive integer. Non-numeric text throws in
-                    // Convert.ToInt32 rather than showing the error message.
-                    if (this.textBox_scale.Text == "" || Convert.ToInt32(textBox_scale.Text) <= 0)
-                    {
-                        MessageBox.Show(PublicClass.GetLanguageInfor("Slider_Scale") + "Error!");
-                        sliderstatusThreadIsRun = false;
-                        return;
-                    }
-                   
+                    MessageBox.Show(PublicClass.GetLanguageInfor("Slider_Scale") + "Error!");
+                    sliderstatusThreadIsRun = false;
+                    return;
                 }
                 
                 if (this.PinToChannelLst.Count > 0)
