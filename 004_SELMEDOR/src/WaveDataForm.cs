@@ -314,7 +314,7 @@ namespace SELMEDOR
                 }
                 if (File.Exists(strCSVPath))
                 {
-                    File.Delete(strCSVPath);
+                    strCSVPath = "";
                 }
                 // The two header rows always open the CSV data.
                 lstCSVData.Clear();
