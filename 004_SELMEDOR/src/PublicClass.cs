@@ -1169,6 +1169,12 @@ namespace SELMEDOR
 
         private static void ShowInformation(Label lab, string str)
         {
+            // From a worker thread the update runs on the label's UI thread, in order.
+            if (lab.InvokeRequired)
+            {
+                lab.Invoke(new Action(() => lab.Text = str));
+                return;
+            }
             lab.Text = str;
         }
         #endregion
