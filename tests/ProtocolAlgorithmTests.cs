@@ -70,6 +70,8 @@ namespace tests
             Assert.True(r.TKreslult1);
             Assert.False(r.TKreslult3);
             Assert.False(r.TKreslult5);
+            Assert.False(Judge(12, out r));
+            Assert.False(r.TKreslult4);                                  // 变化率 12 × 1000 / 2400 = 5‰，不大于 5
         }
 
         // data_len 20 → 每段 40 点; 段 k 的后半为第 k 个通道被触摸时

@@ -178,6 +178,10 @@ namespace tests
                 Assert.Equal(6, r.Length);
                 Assert.Equal(r[0] - r[1], r[2]);
                 Assert.Equal(r[3] - r[4], r[5]);
+                Ui.Get<CheckBox[]>(w, "chks")[2].Checked = false;                   // 改选通道后再次启动，不删除已导出的文件
+                Ui.Call(w, "wave_btn_StartStop_Click", null, EventArgs.Empty);
+                Ui.Call(w, "wave_btn_StartStop_Click", null, EventArgs.Empty);
+                Assert.True(File.Exists(path));
             }
         }
 
@@ -215,10 +219,10 @@ namespace tests
                     var s = Ui.Get<SliderTestForm>(f, type == 0 ? "sliderfrm" : "wheelfrm");
                     var scale = Ui.Get<TextBox>(s, type == 0 ? "textBox_scale" : "tb_scale_wheel");
                     int b0 = boxes.Count;
-                    if (type == 0) Ui.Call(s, "button_StartOrStop_Click", null, EventArgs.Empty);   // 刻度为空
+                    Ui.Call(s, "button_StartOrStop_Click", null, EventArgs.Empty);   // 刻度为空
                     scale.Text = type == 0 ? "40" : "24";
                     Ui.Call(s, "button_StartOrStop_Click", null, EventArgs.Empty);    // 未选管脚
-                    Ui.Pump(() => boxes.Count == b0 + 2 - type, 30000);
+                    Ui.Pump(() => boxes.Count == b0 + 2, 30000);
                     foreach (string tk in new[] { "TK2", "TK1" })
                         Ui.Call(s, "LB_Selected", Ui.Get<List<Label>>(s, "labelList").First(l => tk.Equals(l.Tag)), EventArgs.Empty);
                     Ui.Call(s, "button_StartOrStop_Click", null, EventArgs.Empty);
@@ -226,7 +230,7 @@ namespace tests
                     var want = type == 0 ? new[] { "0:20/40", "0:40/40" } : new[] { "1:12" };
                     Ui.Pump(() => { seen.Add(type + ":" + pos.Text); return want.All(seen.Contains); }, 30000);
                     s.Close();                                                       // 运行中拒绝关闭
-                    Ui.Pump(() => boxes.Count == b0 + 3 - type, 30000);
+                    Ui.Pump(() => boxes.Count == b0 + 3, 30000);
                     Assert.True(s.Visible);
                     Ui.Call(s, "button_StartOrStop_Click", null, EventArgs.Empty);
                     Ui.Call(s, "button_reset_Click", null, EventArgs.Empty);
@@ -236,7 +240,7 @@ namespace tests
                 }
                 Assert.Superset(new HashSet<string> { "0:20/40", "0:40/40", "1:12" }, seen);
                 string order = "Select the slider or wheel channels in order first!", running = "The test is running. Stop it before closing the window!";
-                Assert.Equal(new[] { "ScaleError!", order, running, "|", order, running, "|" }, boxes);
+                Assert.Equal(new[] { "ScaleError!", order, running, "|", "ScaleError!", order, running, "|" }, boxes);
                 Assert.Equal(new List<int> { 2, 1 }, (List<int>)Ui.Board("acOrder"));
             }
         }
