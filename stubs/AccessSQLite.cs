@@ -2,8 +2,8 @@
 // against (not in the tree). It reads the chip library, a SQLite file (TKLIB.syw beside the
 // exe, or a *.tklib picked for the "Update MCU library" merge), into a DataSet and writes single
 // rows back for that merge. Only the members the program calls (JaldaNo.cs GetDBInfor,
-// JaldaNo.3.cs IncreaseUpdateMcuLib). The work is done by Mono's Mono.Data.Sqlite (Mono's GAC,
-// on Debian's libsqlite3).
+// JaldaNo.CommandsHeaderMenus.cs IncreaseUpdateMcuLib). The work is done by Mono's
+// Mono.Data.Sqlite (Mono's GAC, on Debian's libsqlite3).
 using System;
 using System.Data;
 using System.IO;

@@ -7,8 +7,8 @@
 BEGIN TRANSACTION;
 
 -- ---------------------------------------------------------------------------------------------
--- Version: the library version is column 1 of the last row (JaldaNo.3.cs, "Update MCU library";
--- TKlocal.txt mcuversion holds the same number).
+-- Version: the library version is column 1 of the last row (JaldaNo.CommandsHeaderMenus.cs,
+-- "Update MCU library"; TKlocal.txt mcuversion holds the same number).
 -- ---------------------------------------------------------------------------------------------
 CREATE TABLE Version (ID INTEGER PRIMARY KEY, Version TEXT);
 INSERT INTO Version (ID, Version) VALUES (1, '1.0');
@@ -172,7 +172,8 @@ INSERT INTO Language (Name, SimplifiedChinese, TraditionalChinese, English) VALU
 -- ---------------------------------------------------------------------------------------------
 -- IC1 (simplified Chinese), IC2 (traditional Chinese), IC3 (English): one row per chip model,
 -- the same rows in each, only the captions translated. Read by JaldaNo.cs
--- par_cmb_IC_SelectedIndexChanged, JaldaNo.4.cs TKPRSSet, SingleChannelTestForm, CombineForm.
+-- par_cmb_IC_SelectedIndexChanged, JaldaNo.PinsTestsStart.cs TKPRSSet, SingleChannelTestForm,
+-- CombineForm.
 --   ICName              model name shown in the list (no ':')
 --   Type                chip family for TKAlgorithmClass.SOCAPI_SingleChannelDebug (0..6)
 --   SupportFS           1: pins can be set as proximity channels (FormPin)
