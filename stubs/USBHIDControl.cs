@@ -1,7 +1,7 @@
 // Stand-in for the USB HID library (USBHIDControl.USBHID, USBHIDControl.report) AND for the TK
 // test board at the other end of the cable. No board exists here, so this is a plain simulated
 // board: it answers every frame Communication.cs writes, with replies computed from what the
-// program sent and from a touch pattern (described at Board below; protocol in shared/board.md).
+// program sent and from a touch pattern (described at Board below).
 using System;
 using System.Collections.Generic;
 using System.Linq;
