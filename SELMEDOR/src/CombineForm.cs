@@ -217,7 +217,7 @@ namespace SELMEDOR
                     }
 
                     ComboBox tmpcmb = null;
-                    bool exit1 = false;
+                    bool bFound = false;
 
                     // Only slots 0 to 6 have a combo box, so the value columns are read for those
                     // slots alone.
@@ -226,12 +226,12 @@ namespace SELMEDOR
                         if (TKCmbs[j].Name.Replace("TKCmb_", "") == i.ToString())
                         {
                             tmpcmb = TKCmbs[j];
-                            exit1 = true;
+                            bFound = true;
                             break;
                         }
                     }
 
-                    if (exit1)
+                    if (bFound)
                     {
                         string sHexValue = drIC[sValue].ToString();
                         string sHexDefaultValue = drIC[sDefault].ToString();

@@ -65,8 +65,8 @@ namespace SELMEDOR
                 // typing and the read.
                 if (uParSetting[12] == 0)
                 {
-                    countOfKeyChannels = 0;
-                    countOfFSChannels = 0;
+                    keyChannelMask = 0;
+                    fsChannelMask = 0;
                     numOfKeyChannels = 0;
                     numOfFSChannels = 0;
                     for (int i = 0; i < iChannels.Length; i++)
@@ -87,14 +87,14 @@ namespace SELMEDOR
                                     // channel 64 would land on bit 0. Example: key channels 2 and
                                     // 5 give 0x24.
                                     iTKChannelPar = iTKChannelPar | (countTemp << iChannels[i]);
-                                    countOfKeyChannels = countOfKeyChannels | (countTemp << iChannels[i]);
+                                    keyChannelMask = keyChannelMask | (countTemp << iChannels[i]);
                                     numOfKeyChannels++;
                                     break;
                                 }
                                 else if (pinToChannelLst[j].bSelected && pinToChannelLst[j].type == 2)
                                 {
                                     iTKChannelPar = iTKChannelPar | (countTemp << iChannels[i]);
-                                    countOfFSChannels = countOfFSChannels | (countTemp << iChannels[i]);
+                                    fsChannelMask = fsChannelMask | (countTemp << iChannels[i]);
                                     numOfFSChannels++;
                                     break;
                                 }
@@ -103,7 +103,7 @@ namespace SELMEDOR
                     }
                     //针对判断为滑条通道的判断
                     iTKChannelParLen = iChannels.Length;
-                    if (countOfKeyChannels > 0 || countOfFSChannels != 0)
+                    if (keyChannelMask > 0 || fsChannelMask != 0)
                     {
                         Messageform.Show();
                         Messageform.BringToFront();
@@ -113,18 +113,18 @@ namespace SELMEDOR
                         // branch is only reached with FS bits set. Example: FS channels 3 and 4
                         // give 0x18, which is sent as 0x80000018. numOfFSChannels does not count
                         // this bit.
-                        if (countOfKeyChannels != 0)
+                        if (keyChannelMask != 0)
                         {
-                            if (countOfFSChannels != 0)
+                            if (fsChannelMask != 0)
                             {
                                 if (iChannels.Length < 32)
-                                    countOfFSChannels = countOfFSChannels | (iSigTemp << 31);
+                                    fsChannelMask = fsChannelMask | (iSigTemp << 31);
                             }
                         }
                         else
                         {
                             if (iChannels.Length < 32)
-                                countOfFSChannels = countOfFSChannels | (iSigTemp << 31);
+                                fsChannelMask = fsChannelMask | (iSigTemp << 31);
                         }
                         // Both flags must be reset before the thread starts. The exit flag may
                         // still be true from an unlock that came after the previous worker had
@@ -285,7 +285,7 @@ namespace SELMEDOR
             bool bRet = true;
             // Seven bytes per locked channel: bytes 0-4 come from the basic read and 5-6 from the
             // expanded read. The array is allocated only when key or FS channels exist.
-            if (countOfKeyChannels > 0 || numOfFSChannels > 0)
+            if (keyChannelMask > 0 || numOfFSChannels > 0)
             {
                 AjustParameter = new byte[iChannels.Length][];
                 for (int i = 0; i < iChannels.Length; i++)
@@ -390,7 +390,7 @@ namespace SELMEDOR
                 // channels. With it, a raw 0x03 packet carries both the count and the full mask.
                 if (!bSupportFSNewProtocol)
                 {
-                    if (!SetCmdTouchAjustPar(out oErrorCode, out oErrorMsg, countOfFSChannels))
+                    if (!SetCmdTouchAjustPar(out oErrorCode, out oErrorMsg, fsChannelMask))
                     {
                         MessageBox.Show(PublicClass.GetoErrorCodeInfor(oErrorCode) + oErrorMsg);
                         Messageform.Hide();
@@ -412,14 +412,14 @@ namespace SELMEDOR
                     bVBuff[7] = (byte)(numOfFSChannels / 256);
                     // The full 64-bit FS mask goes out in bytes 8-15, lowest byte first. It
                     // includes bit 31 set at lock time, while the count in bytes 6-7 excludes it.
-                    bVBuff[8] = (byte)(countOfFSChannels & 0x00000000000000FF);
-                    bVBuff[9] = (byte)((countOfFSChannels & 0x000000000000FF00) >> 8);
-                    bVBuff[10] = (byte)((countOfFSChannels & 0x0000000000FF0000) >> 16);
-                    bVBuff[11] = (byte)((countOfFSChannels & 0x00000000FF000000) >> 24);
-                    bVBuff[12] = (byte)((countOfFSChannels & 0x000000FF00000000) >> 32);
-                    bVBuff[13] = (byte)((countOfFSChannels & 0x0000FF0000000000) >> 40);
-                    bVBuff[14] = (byte)((countOfFSChannels & 0x00FF000000000000) >> 48);
-                    bVBuff[15] = (byte)((countOfFSChannels & 0xFF00000000000000) >> 56);
+                    bVBuff[8] = (byte)(fsChannelMask & 0x00000000000000FF);
+                    bVBuff[9] = (byte)((fsChannelMask & 0x000000000000FF00) >> 8);
+                    bVBuff[10] = (byte)((fsChannelMask & 0x0000000000FF0000) >> 16);
+                    bVBuff[11] = (byte)((fsChannelMask & 0x00000000FF000000) >> 24);
+                    bVBuff[12] = (byte)((fsChannelMask & 0x000000FF00000000) >> 32);
+                    bVBuff[13] = (byte)((fsChannelMask & 0x0000FF0000000000) >> 40);
+                    bVBuff[14] = (byte)((fsChannelMask & 0x00FF000000000000) >> 48);
+                    bVBuff[15] = (byte)((fsChannelMask & 0xFF00000000000000) >> 56);
                     byte[] bCmdPara = new byte[2];
                     bCmdPara = BitConverter.GetBytes(uParSetting[13]);
                     bVBuff[26] = bCmdPara[0];
@@ -467,7 +467,7 @@ namespace SELMEDOR
                     if (binfoRet)
                     {
                         bRet = false;
-                        binfoRet = ReadTKKeyChannelAdjustParam(2, numOfFSChannels, countOfFSChannels, out oErrorCode, out oErrorMsg);
+                        binfoRet = ReadTKKeyChannelAdjustParam(2, numOfFSChannels, fsChannelMask, out oErrorCode, out oErrorMsg);
                     }
                     else if (oErrorCode == 2)
                     {
@@ -478,11 +478,11 @@ namespace SELMEDOR
             }
 
             //cmd2 普通通道
-            if (countOfKeyChannels != 0)
+            if (keyChannelMask != 0)
             {
                 // A one-second pause separates this stage from the previous one.
                 Thread.Sleep(1000);
-                if (!SetCmdTouchAjustPar(out oErrorCode, out oErrorMsg, countOfKeyChannels))
+                if (!SetCmdTouchAjustPar(out oErrorCode, out oErrorMsg, keyChannelMask))
                 {
                     MessageBox.Show(PublicClass.GetoErrorCodeInfor(oErrorCode) + oErrorMsg);
                     Messageform.Hide();
@@ -514,7 +514,7 @@ namespace SELMEDOR
                     if (binfoRet)
                     {
                         bRet = false;
-                        binfoRet = ReadTKKeyChannelAdjustParam(1, numOfKeyChannels, countOfKeyChannels, out oErrorCode, out oErrorMsg);
+                        binfoRet = ReadTKKeyChannelAdjustParam(1, numOfKeyChannels, keyChannelMask, out oErrorCode, out oErrorMsg);
                     }
                     else if (oErrorCode == 2)
                     {

@@ -89,8 +89,8 @@ namespace SELMEDOR
         private UInt16[] uParSetting = null;        //设置参数
         private UInt64 iTKChannelPar = 0;
         private int iTKChannelParLen = 0;
-        private UInt64 countOfKeyChannels = 0;      //按键通道，按位
-        private UInt64 countOfFSChannels = 0;       //近距离通道，按位
+        private UInt64 keyChannelMask = 0;      //按键通道，按位
+        private UInt64 fsChannelMask = 0;       //近距离通道，按位
         private int numOfKeyChannels = 0;
         private int numOfFSChannels = 0;
         private byte[][] AjustParameter = null;     //校准参数

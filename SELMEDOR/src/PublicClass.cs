@@ -514,7 +514,7 @@ namespace SELMEDOR
                             iGap[i] = Convert.ToInt32(dtAnalyze.Rows[i + 1]["Place"]) - Convert.ToInt32(dtAnalyze.Rows[i]["Place"]);
                         }
                     }
-                    int shit = 0;
+                    int shift = 0;
                     for (int i = 0; i < bts.Length; i++)
                     {
                         iTemp = 0;
@@ -525,9 +525,9 @@ namespace SELMEDOR
                         }
                         else
                         {
-                            iHex |= iTemp << shit;
+                            iHex |= iTemp << shift;
                         }
-                        shit += iGap[i];
+                        shift += iGap[i];
                     }
                     byte[] btst = BitConverter.GetBytes(iHex);
                     Array.Copy(btst, 0, btsRet, 0, btsRet.Length);
@@ -634,10 +634,10 @@ namespace SELMEDOR
                             bRet = cmd_touch_keydiagnosis_read((byte)(num + 1), out bReciveBuf, out oErrorCode, out oErrorMsg);
                             if ((num + 1) * 5 == bReciveBuf.Length)
                             {
-                                int allBytesCount = bReciveBuf.Length / 5;
+                                int recordCount = bReciveBuf.Length / 5;
                                 try
                                 {
-                                    for (int i = 0; i < allBytesCount; i++)
+                                    for (int i = 0; i < recordCount; i++)
                                     {
                                         if (i == 0)
                                         {
@@ -1254,16 +1254,16 @@ namespace SELMEDOR
                     }
                     strValues = strValues.Substring(0, strValues.Length - 1);
                 }
-                ulong ibyte=0;
+                ulong channelMask=0;
                 for (int i = 0; i < iChannels.Length; i++)
                 {
                     ulong itemp = 1;
-                    ibyte |= (itemp << iChannels[i]);
+                    channelMask |= (itemp << iChannels[i]);
                 }
                 uint TempByte = 0;
-                TempByte = (uint)(ibyte & 0xffffffff);
+                TempByte = (uint)(channelMask & 0xffffffff);
                 strLst.Add("#define\t\t\tSOCAPI_SET_TOUCHKEY_CHANNEL\t\t\t\t\t  0x" + TempByte.ToString("X8"));
-                TempByte = (uint)((ibyte >> 32) & 0xffffffff);
+                TempByte = (uint)((channelMask >> 32) & 0xffffffff);
                 strLst.Add("#define\t\t\tSOCAPI_SET_TOUCHKEY_CHANNEL2\t\t\t      0x" + TempByte.ToString("X8"));
                 if (ARMSerieIC)
                 strLst.Add("const unsigned int TKCFG[17] = {" + strValues + "," + iTemp.ToString() + "}; ");
@@ -1432,16 +1432,16 @@ namespace SELMEDOR
                     }
                     strValues = strValues.Substring(0, strValues.Length - 1);
                 }
-                ulong ibyte = 0;
+                ulong channelMask = 0;
                 for (int i = 0; i < iChannels.Length; i++)
                 {
                     ulong itemp = 1;
-                    ibyte |= (itemp << iChannels[i]);
+                    channelMask |= (itemp << iChannels[i]);
                 }
                 uint TempByte = 0;
-                TempByte = (uint)(ibyte & 0xffffffff);
+                TempByte = (uint)(channelMask & 0xffffffff);
                 strLst.Add("#define\t\t\tSOCAPI_SET_TOUCHKEY_CHANNEL\t\t\t\t\t  0x" + TempByte.ToString("X8"));
-                TempByte = (uint)((ibyte >> 32) & 0xffffffff);
+                TempByte = (uint)((channelMask >> 32) & 0xffffffff);
                 strLst.Add("#define\t\t\tSOCAPI_SET_TOUCHKEY_CHANNEL2\t\t\t      0x" + TempByte.ToString("X8"));
                 if (ARMSerieIC)
                     strLst.Add("const unsigned int TKCFG[17] = {" + strValues + "," + iTemp.ToString() + "}; ");

@@ -299,11 +299,11 @@ namespace SELMEDOR
                     string text = drIC[tkLable].ToString();
 
                     #region 标题
-                    for (int TKLabsLength = 0; TKLabsLength < TKLabs.Length; TKLabsLength++)
+                    for (int k = 0; k < TKLabs.Length; k++)
                     {
-                        if (TKLabs[TKLabsLength].Name.Replace("TKLabel_", "") == i.ToString())
+                        if (TKLabs[k].Name.Replace("TKLabel_", "") == i.ToString())
                         {
-                            TKLabs[TKLabsLength].Text = text;
+                            TKLabs[k].Text = text;
                             break;
                         }
                     }
@@ -312,11 +312,11 @@ namespace SELMEDOR
                     #region 下拉值
                     ComboBox cbo = null;
                     bool bIsExists = false;
-                    for (int TKCmbsLength = 0; TKCmbsLength < TKCmbs.Length; TKCmbsLength++)
+                    for (int k = 0; k < TKCmbs.Length; k++)
                     {
-                        if (TKCmbs[TKCmbsLength].Name.Replace("TKCmb_", "") == i.ToString())
+                        if (TKCmbs[k].Name.Replace("TKCmb_", "") == i.ToString())
                         {
-                            cbo = TKCmbs[TKCmbsLength];
+                            cbo = TKCmbs[k];
                             bIsExists = true;
                             break;
                         }

@@ -32,7 +32,7 @@ namespace SELMEDOR
         public List<PINToTKChannel> PinToChannelLst = new List<PINToTKChannel>();
         bool bTested = false;
         List<object[]> lstChannelTestResult = null;
-        ToolTip PepTips = new ToolTip();
+        ToolTip pinTips = new ToolTip();
         public int testType = -1;
         Graphics g = null;
         private CheckBox[] CHS = null;
@@ -699,7 +699,7 @@ namespace SELMEDOR
                 int j = 0;
                 byte[] Item = new byte[30];
                 byte[] str2 = null;
-                int RemainderForTime = 0;
+                int blockCount = 0;
                 // The device takes key thresholds in blocks of at most 14 keys (28 bytes), and
                 // every block is sent even if an earlier one failed. Only the result of the last
                 // block decides whether stop is sent.
@@ -723,16 +723,16 @@ namespace SELMEDOR
                     // This is the number of blocks, rounded up. For example, 20 keys give 20 / 14
                     // + 1 = 2 blocks, and 28 keys give exactly 2.
                     if (lstChannelTestResult[0].Length % part == 0)
-                        RemainderForTime = lstChannelTestResult[0].Length / part;
+                        blockCount = lstChannelTestResult[0].Length / part;
                     else
-                        RemainderForTime = lstChannelTestResult[0].Length / part + 1;
+                        blockCount = lstChannelTestResult[0].Length / part + 1;
                     // The start command opens the threshold exchange and stop closes it. Set
                     // blocks are only sent between the two.
                     bResult = PublicClass.cmd_touch_keystatus_start(this.testType, out err, out errString);
 
                     if (bResult)
                     {
-                        for (int i = 0; i < RemainderForTime; i++)
+                        for (int i = 0; i < blockCount; i++)
                         {
                             // j counts bytes already sent. The branch is taken only when fewer
                             // than 28 bytes remain; the key count passed is half of the bytes
@@ -1209,12 +1209,12 @@ namespace SELMEDOR
         {
             // The pin description tip is shown at the form's own location rather than the
             // cursor's.
-            PepTips.Show(PublicClass.GetLanguageInfor("TK_Pin_Description"), this, Location.X, Location.Y);
+            pinTips.Show(PublicClass.GetLanguageInfor("TK_Pin_Description"), this, Location.X, Location.Y);
         }
 
         private void pictureBox1_MouseLeave(object sender, EventArgs e)
         {
-            PepTips.Hide(this);
+            pinTips.Hide(this);
             
         }
 

@@ -38,7 +38,7 @@ namespace SELMEDOR
         /// and 10 feed the capacitance adjustment.
         /// </summary>
         private List<object[]> lstChannelTestResult = null;
-        private ToolTip PepTips = new ToolTip();//声明一个提示
+        private ToolTip pinTips = new ToolTip();//声明一个提示
         /// <summary>
         /// One pin of the chip drawing with its TK name. bIsCanSelected marks pins selected on the
         /// main form, and bSelected is the pick made in this window.
@@ -1162,12 +1162,12 @@ namespace SELMEDOR
 
         private void pictureBox1_MouseHover(object sender, EventArgs e)
         {
-            PepTips.Show(PublicClass.GetLanguageInfor("TK_Pin_Description"), this, this.Location.X, this.Location.Y);//显示提示。
+            pinTips.Show(PublicClass.GetLanguageInfor("TK_Pin_Description"), this, this.Location.X, this.Location.Y);//显示提示。
         }
 
         private void pictureBox1_MouseLeave(object sender, EventArgs e)
         {
-            PepTips.Hide(this);//隐藏当前控件的tootip。
+            pinTips.Hide(this);//隐藏当前控件的tootip。
         }
     }
 }

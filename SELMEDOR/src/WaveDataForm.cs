@@ -367,10 +367,10 @@ namespace SELMEDOR
                 while (keystatusThreadRun)
                 {
                     object[] objs = new object[iCHS.Length * 3];
-                    int[] iKEYVALUE = null;
+                    int[] iSamples = null;
                     string message = "";
 
-                    bret = PublicClass.ReadUSBData(bSingle, iCHS, out iKEYVALUE, out message, false);
+                    bret = PublicClass.ReadUSBData(bSingle, iCHS, out iSamples, out message, false);
                     bHIDIsUsing = false;
 
                     if (!bret)
@@ -397,21 +397,21 @@ namespace SELMEDOR
                     if (bSingle && strsTitle.Length == 2)
                     {
                         iDatas = new int[2];
-                        iDatas[0] = iKEYVALUE[0];
-                        iDatas[1] = iKEYVALUE[1];
+                        iDatas[0] = iSamples[0];
+                        iDatas[1] = iSamples[1];
 
-                        objs[0] = iKEYVALUE[0];
-                        objs[1] = iKEYVALUE[1];
-                        objs[2] = iKEYVALUE[0] - iKEYVALUE[1];
+                        objs[0] = iSamples[0];
+                        objs[1] = iSamples[1];
+                        objs[2] = iSamples[0] - iSamples[1];
                     }
                     else if (bSingle)
                     {
                         iDatas = new int[1];
-                        iDatas[0] = iKEYVALUE[0] - iKEYVALUE[1];
+                        iDatas[0] = iSamples[0] - iSamples[1];
 
-                        objs[0] = iKEYVALUE[0];
-                        objs[1] = iKEYVALUE[1];
-                        objs[2] = iKEYVALUE[0] - iKEYVALUE[1];
+                        objs[0] = iSamples[0];
+                        objs[1] = iSamples[1];
+                        objs[2] = iSamples[0] - iSamples[1];
                     }
                     else
                     {
@@ -447,32 +447,32 @@ namespace SELMEDOR
                         int iWriteObjIndex = 0;
                         for (int i = 0; i < iSelChsIdx.Length; i++)
                         {
-                            // iKEYVALUE holds one raw/baseline pair per channel, in iCHS order:
+                            // iSamples holds one raw/baseline pair per channel, in iCHS order:
                             // [2k] is raw and [2k+1] is baseline for position k. sindex 0 takes
                             // raw and sindex 1 takes baseline, so position 3 with sindex 1 reads
-                            // iKEYVALUE[7].
+                            // iSamples[7].
                             if (sindex < 2)
-                                iDatas[i] = (int)iKEYVALUE[sindex + 2 * iSelChsIdx[i]];
+                                iDatas[i] = (int)iSamples[sindex + 2 * iSelChsIdx[i]];
                             else if (sindex == 2)
-                                iDatas[i] = iKEYVALUE[2 * iSelChsIdx[i]] - iKEYVALUE[2 * iSelChsIdx[i] + 1];
+                                iDatas[i] = iSamples[2 * iSelChsIdx[i]] - iSamples[2 * iSelChsIdx[i] + 1];
                             else if (sindex == 3)
                             {
                                 if (1 == iSelChsIdx.Length)
                                 {
-                                    iDatas[i] = iKEYVALUE[2 * iSelChsIdx[i]];
-                                    iDatas[i + 1] = iKEYVALUE[1 + 2 * iSelChsIdx[i]];
+                                    iDatas[i] = iSamples[2 * iSelChsIdx[i]];
+                                    iDatas[i + 1] = iSamples[1 + 2 * iSelChsIdx[i]];
                                 }
                                 else
                                 {
-                                    iDatas[i] = iKEYVALUE[2 * iSelChsIdx[i]];
-                                    iDatas2[i] = iKEYVALUE[1 + 2 * iSelChsIdx[i]];
+                                    iDatas[i] = iSamples[2 * iSelChsIdx[i]];
+                                    iDatas2[i] = iSamples[1 + 2 * iSelChsIdx[i]];
                                 }
                             }
 
                             // 写CSV
-                            objs[iWriteObjIndex++] = iKEYVALUE[2 * iSelChsIdx[i]];
-                            objs[iWriteObjIndex++] = iKEYVALUE[2 * iSelChsIdx[i] + 1];
-                            objs[iWriteObjIndex++] = iKEYVALUE[2 * iSelChsIdx[i]] - iKEYVALUE[2 * iSelChsIdx[i] + 1];
+                            objs[iWriteObjIndex++] = iSamples[2 * iSelChsIdx[i]];
+                            objs[iWriteObjIndex++] = iSamples[2 * iSelChsIdx[i] + 1];
+                            objs[iWriteObjIndex++] = iSamples[2 * iSelChsIdx[i]] - iSamples[2 * iSelChsIdx[i] + 1];
 
                         }
 
@@ -744,10 +744,10 @@ namespace SELMEDOR
                     // 0 of byte 7 is channel groupno*32, and bit 7 of byte 4 is groupno*32+31. For
                     // example, with an 8-byte reply and groupno 1, bit 2 of byte 6 marks channel
                     // 42.
-                    bool calast = ((keystatusData[4 + 4 * (i / 4 + 1) - 1 - i] & m) != 0) ? true : false;
+                    bool pressed = ((keystatusData[4 + 4 * (i / 4 + 1) - 1 - i] & m) != 0) ? true : false;
                     // Only pressed channels are recorded, each once. timer1_Tick empties the list
                     // after it has shown it.
-                    if (calast) if(!chanstatuslist.Contains(statusno))chanstatuslist.Add(statusno);
+                    if (pressed) if(!chanstatuslist.Contains(statusno))chanstatuslist.Add(statusno);
                     m = (m << 1);
                     statusno++;
                 }

@@ -378,9 +378,9 @@ namespace communication
             ErrorCode = 0;
             ErrorMsg = "";
             byte[] ReceiveBuf;
-            int ChannelCount=1;
-            int ChannelLeft=6;
-            int ParseCount = 0;
+            int frameCount=1;
+            int lastFrameChannels=6;
+            int framesRead = 0;
             MyReciveLen = 0;
             // The output is a fixed 1024 bytes, and only the first MyReciveLen bytes are
             // meaningful. At 30 bytes per full frame this fits 204 channels at most, which is more
@@ -400,19 +400,19 @@ namespace communication
                 {
                     if (TKchannelount % 6 == 0)
                     {
-                        ChannelCount = TKchannelount / 6;
-                        ChannelLeft = 6;
+                        frameCount = TKchannelount / 6;
+                        lastFrameChannels = 6;
                     }
                     else
                     {
-                        ChannelCount = TKchannelount / 6 + 1;
-                        ChannelLeft = TKchannelount % 6;
+                        frameCount = TKchannelount / 6 + 1;
+                        lastFrameChannels = TKchannelount % 6;
                     }
                 }
                 else
                 {
-                    ChannelCount = 1;
-                    ChannelLeft = TKchannelount;
+                    frameCount = 1;
+                    lastFrameChannels = TKchannelount;
                 }
                 isNewRecive = false;
                 //记录发送命令时间
@@ -438,15 +438,15 @@ namespace communication
 
                                     // Each frame carries the command byte at index 0, then up to 6
                                     // channels of 5 bytes each, so one full frame adds 30 bytes.
-                                    ParseCount++;
-                                    // The last frame carries only ChannelLeft channels. For 14
-                                    // channels that is 3 frames with ChannelLeft 2, giving 30 + 30
+                                    framesRead++;
+                                    // The last frame carries only lastFrameChannels channels. For 14
+                                    // channels that is 3 frames with lastFrameChannels 2, giving 30 + 30
                                     // + 10 = 70 bytes. For 12 channels it is 2 frames with
-                                    // ChannelLeft 6, giving 60 bytes.
-                                    if (ParseCount == ChannelCount)
+                                    // lastFrameChannels 6, giving 60 bytes.
+                                    if (framesRead == frameCount)
                                     {
-                                        Array.Copy(ReceiveBuf, 1, MyReciveBuf, MyReciveLen, ChannelLeft * 5);
-                                        MyReciveLen += ChannelLeft * 5;
+                                        Array.Copy(ReceiveBuf, 1, MyReciveBuf, MyReciveLen, lastFrameChannels * 5);
+                                        MyReciveLen += lastFrameChannels * 5;
                                         result = true;
                                         break;
                                     }
