@@ -32,8 +32,8 @@ namespace SELMEDOR
         public static extern void SetCursorPos(int x, int y);
         
         private JaldaNo g_mainfrm = null;
-        public delegate void opendelegage(string curChannel, bool bSelected);
-        public opendelegage openProject;
+        public delegate void ChannelsFromPinsHandler(string curChannel, bool bSelected);
+        public ChannelsFromPinsHandler channelsFromPins;
 
         public FormPin()
         {
@@ -690,9 +690,9 @@ namespace SELMEDOR
                     g_mainfrm.pinToChannelLst[i].type = PinToChannelLst[i].type;
                 }
             }
-            // openProject must be assigned before the window closes; it is invoked
+            // channelsFromPins must be assigned before the window closes; it is invoked
             // unconditionally.
-            openProject("", false);
+            channelsFromPins("", false);
             bCreated = false;
             if (PinToChannelLst.Count > 0)
                 PinToChannelLst.Clear();

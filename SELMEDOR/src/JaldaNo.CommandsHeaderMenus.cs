@@ -1042,7 +1042,7 @@ namespace SELMEDOR
         /// <param name="e"></param>
         private void JaldaNo_Load(object sender, EventArgs e)
         {
-            ceshiToolStripMenuItem.Visible = false;
+            testMenuToolStripMenuItem.Visible = false;
             btn_key_slider_test.Visible = true;
             testToolStripMenuItem.Visible = false;
             testToolStripMenuItem1.Visible = false;

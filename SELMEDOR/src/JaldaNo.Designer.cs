@@ -22,7 +22,7 @@ namespace SELMEDOR
             this.testToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.testToolStripMenuItem1 = new System.Windows.Forms.ToolStripMenuItem();
             this.滑条测试ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.ceshiToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.testMenuToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.grp_par = new System.Windows.Forms.GroupBox();
             this.par_chk_allSelect = new System.Windows.Forms.CheckBox();
             this.par_chk_reSelect = new System.Windows.Forms.CheckBox();
@@ -234,7 +234,7 @@ namespace SELMEDOR
             this.MenuItem_About,
             this.testToolStripMenuItem,
             this.testToolStripMenuItem1,
-            this.ceshiToolStripMenuItem});
+            this.testMenuToolStripMenuItem});
             this.MenuItemM_About.Name = "MenuItemM_About";
             this.MenuItemM_About.Size = new System.Drawing.Size(60, 21);
             this.MenuItemM_About.Text = "关于(&A)";
@@ -277,12 +277,12 @@ namespace SELMEDOR
             this.滑条测试ToolStripMenuItem.Text = "滑条测试";
             this.滑条测试ToolStripMenuItem.Click += new System.EventHandler(this.滑条测试ToolStripMenuItem_Click);
             // 
-            // ceshiToolStripMenuItem
+            // testMenuToolStripMenuItem
             // 
-            this.ceshiToolStripMenuItem.Name = "ceshiToolStripMenuItem";
-            this.ceshiToolStripMenuItem.Size = new System.Drawing.Size(124, 22);
-            this.ceshiToolStripMenuItem.Text = "ceshi";
-            this.ceshiToolStripMenuItem.Click += new System.EventHandler(this.ceshiToolStripMenuItem_Click);
+            this.testMenuToolStripMenuItem.Name = "testMenuToolStripMenuItem";
+            this.testMenuToolStripMenuItem.Size = new System.Drawing.Size(124, 22);
+            this.testMenuToolStripMenuItem.Text = "ceshi";
+            this.testMenuToolStripMenuItem.Click += new System.EventHandler(this.testMenuToolStripMenuItem_Click);
             // 
             // grp_par
             // 
@@ -1725,7 +1725,7 @@ namespace SELMEDOR
         private System.Windows.Forms.ToolStripMenuItem testToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem testToolStripMenuItem1;
         private System.Windows.Forms.ToolStripMenuItem 滑条测试ToolStripMenuItem;
-        private System.Windows.Forms.ToolStripMenuItem ceshiToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem testMenuToolStripMenuItem;
         private System.Windows.Forms.GroupBox grp_par;
         private System.Windows.Forms.CheckBox par_chk_allSelect;
         private System.Windows.Forms.CheckBox par_chk_reSelect;

@@ -31,7 +31,7 @@ namespace SELMEDOR
         {
             // A new modeless pin window is created on every click.
             FormPin frmpin = new FormPin(this);
-            frmpin.openProject = this.OpenProject;
+            frmpin.channelsFromPins = this.ChannelsFromPins;
             frmpin.Show();
         }
 
@@ -73,10 +73,10 @@ namespace SELMEDOR
             {
                 pinFrm?.Dispose();
                 pinFrm = null;
-                //管脚窗口按主界面当前勾选的通道显示（手动勾选、导入、启动参数），关闭时OpenProject按其回写
+                //管脚窗口按主界面当前勾选的通道显示（手动勾选、导入、启动参数），关闭时ChannelsFromPins按其回写
                 PinsFromChannels();
                 pinFrm = new FormPin(this);
-                pinFrm.openProject = this.OpenProject;
+                pinFrm.channelsFromPins = this.ChannelsFromPins;
             }
             pinFrm.ShowDialog();
         }
@@ -96,7 +96,7 @@ namespace SELMEDOR
         /// FormPin关闭时调用（curChannel为空）：其已将管脚选择及类型写回pinToChannelLst，
         /// 按该列表重新勾选通道，近距离通道(type 2)标为LawnGreen
         /// </summary>
-        private void OpenProject(string curChannel, bool bSelected)
+        private void ChannelsFromPins(string curChannel, bool bSelected)
         {
             try
             {
@@ -226,7 +226,7 @@ namespace SELMEDOR
             this.btn_key_slider_test.ContextMenuStrip.Show(this.btn_key_slider_test, new Point(0, this.btn_key_slider_test.Height));
         }
 
-        private void ceshiToolStripMenuItem_Click(object sender, EventArgs e)
+        private void testMenuToolStripMenuItem_Click(object sender, EventArgs e)
         {
             this.btn_key_slider_test.ContextMenuStrip = getCMS("");
             this.btn_key_slider_test.Update();
