@@ -92,7 +92,7 @@ namespace tests
                 var g = new CombineGroup { name = "Group 5", channels = "5,6" };
                 foreach (string c in new[] { "5", "6" })
                 {
-                    var cc = new CombineChannels { channels = g.channels, currentsignalchan = c };
+                    var cc = new CombineChannels { channels = g.channels, channelNo = c };
                     for (int n = 0; n < 13; n++) cc.lstCombineResult.Add("");
                     g.lstCombineChanns.Add(cc);
                 }

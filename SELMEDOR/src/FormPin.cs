@@ -657,7 +657,7 @@ namespace SELMEDOR
                             g_mainfrm.listCombineChans[i].lstCombineChanns.Clear();
                         // One CombineChannels is built per channel in the group, each with
                         // MAXTKPARAM empty result slots. Channels "1,3" give two entries whose
-                        // currentsignalchan is "1" and "3".
+                        // channelNo is "1" and "3".
                         for (int j = 0; j < strChans.Length; j++)
                         {
                             bool isValid = false;
@@ -666,7 +666,7 @@ namespace SELMEDOR
                                 CombineChannels combineChannels = new CombineChannels();
                                 combineChannels.bAdjustedSucc = false;
                                 combineChannels.channels = g_mainfrm.listCombineChans[i].channels;
-                                combineChannels.currentsignalchan = strChans[j];
+                                combineChannels.channelNo = strChans[j];
                                 combineChannels.groupno = g_mainfrm.listCombineChans[i].groupno;
                                 combineChannels.name = g_mainfrm.listCombineChans[i].name;
                                 for (int n = 0; n < g_mainfrm.MAXTKPARAM; n++)

@@ -369,9 +369,9 @@ namespace SELMEDOR
                                 bVBuff[26] = bCmdPara[0];
                                 bVBuff[27] = bCmdPara[1];
 
-                                byte[] bToSend = new byte[2];
+                                byte[] bReply = new byte[2];
 
-                                if (!PublicClass.cmd_CombineChannels_Set(bVBuff, out bToSend, out oErrorCode, out oErrorMsg))
+                                if (!PublicClass.cmd_CombineChannels_Set(bVBuff, out bReply, out oErrorCode, out oErrorMsg))
                                 {
                                     MessageBox.Show(PublicClass.GetoErrorCodeInfor(oErrorCode) + oErrorMsg);
                                     Messageform.Hide();
@@ -425,9 +425,9 @@ namespace SELMEDOR
                     bVBuff[26] = bCmdPara[0];
                     bVBuff[27] = bCmdPara[1];
 
-                    byte[] bToSend = new byte[2];
+                    byte[] bReply = new byte[2];
 
-                    bRet = PublicClass.cmd_CombineChannels_Set(bVBuff, out bToSend, out oErrorCode, out oErrorMsg);
+                    bRet = PublicClass.cmd_CombineChannels_Set(bVBuff, out bReply, out oErrorCode, out oErrorMsg);
                     if (!bRet)
                     {
                         MessageBox.Show(PublicClass.GetoErrorCodeInfor(oErrorCode) + oErrorMsg);
@@ -543,13 +543,13 @@ namespace SELMEDOR
                         bVBuff[6] = (byte)(listCombineChans.Count % 256);    //channels
                         bVBuff[7] = (byte)(listCombineChans.Count / 256);
 
-                        byte[] bVBuff1 = new byte[2];
+                        byte[] bReply = new byte[2];
                         byte[] bVBuff2 = new byte[2];
                         bVBuff2 = BitConverter.GetBytes(uParSetting[13]);
                         bVBuff[26] = bVBuff2[0];
                         bVBuff[27] = bVBuff2[1];
 
-                        if (!PublicClass.cmd_CombineChannels_Set(bVBuff, out bVBuff1, out oErrorCode, out oErrorMsg))
+                        if (!PublicClass.cmd_CombineChannels_Set(bVBuff, out bReply, out oErrorCode, out oErrorMsg))
                         {
                             MessageBox.Show(PublicClass.GetoErrorCodeInfor(oErrorCode) + oErrorMsg);
                             Messageform.Hide();
@@ -677,9 +677,9 @@ namespace SELMEDOR
                 bVBuff[26] = bCmdPara[0];
                 bVBuff[27] = bCmdPara[1];
 
-                byte[] bToSend = new byte[2];
+                byte[] bReply = new byte[2];
 
-                bRet = PublicClass.cmd_CombineChannels_Set(bVBuff, out bToSend, out oErrorCode, out oErrorMsg);
+                bRet = PublicClass.cmd_CombineChannels_Set(bVBuff, out bReply, out oErrorCode, out oErrorMsg);
                 if (!bRet)
                 {
                     MessageBox.Show(PublicClass.GetoErrorCodeInfor(oErrorCode) + oErrorMsg);
@@ -769,9 +769,9 @@ namespace SELMEDOR
                 bVBuff[26] = bCmdPara[0];
                 bVBuff[27] = bCmdPara[1];
 
-                byte[] bToSend = new byte[2];
+                byte[] bReply = new byte[2];
 
-                bRet = PublicClass.cmd_CombineChannels_Set(bVBuff, out bToSend, out oErrorCode, out oErrorMsg);
+                bRet = PublicClass.cmd_CombineChannels_Set(bVBuff, out bReply, out oErrorCode, out oErrorMsg);
                 if (!bRet)
                 {
                     MessageBox.Show(PublicClass.GetoErrorCodeInfor(oErrorCode) + oErrorMsg);

@@ -299,7 +299,7 @@ namespace SELMEDOR
                             listCombineChans[i].groupno = (byte)i;
                             // Each channel in the group gets its own CombineChannels entry with
                             // MAXTKPARAM empty result slots. Example: "1,4" gives two entries,
-                            // with currentsignalchan "1" and "4", both holding channels "1,4" and
+                            // with channelNo "1" and "4", both holding channels "1,4" and
                             // groupno 0.
                             string[] strcombechs = listCombineChans[i].channels.Split(',');
                             if (strcombechs.Length > 0)
@@ -309,7 +309,7 @@ namespace SELMEDOR
                                     CombineChannels combc = new CombineChannels();
                                     combc.bAdjustedSucc = false;
                                     combc.channels = listCombineChans[i].channels;
-                                    combc.currentsignalchan = strcombechs[j];
+                                    combc.channelNo = strcombechs[j];
                                     combc.groupno = listCombineChans[i].groupno;
                                     combc.name = listCombineChans[i].name;
                                     for (int s = 0; s < MAXTKPARAM; s++)

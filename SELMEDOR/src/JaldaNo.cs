@@ -478,7 +478,7 @@ namespace SELMEDOR
                                         CombineChannels combinechans = new CombineChannels();
                                         combinechans.bAdjustedSucc = false;
                                         combinechans.channels = grp.channels;
-                                        combinechans.currentsignalchan = strs[j];
+                                        combinechans.channelNo = strs[j];
                                         combinechans.groupno = grp.groupno;
                                         combinechans.name = grp.name;
                                         // Padding with MAXTKPARAM empty strings lets later code
@@ -510,7 +510,7 @@ namespace SELMEDOR
                             //将前值赋给combinetestchannel
                             for (int dd=0; dd < groupItem.lstCombineChanns.Count; dd++)
                             {
-                                if(groupItem.lstCombineChanns[dd].currentsignalchan == ((WaveForm.ChannelStatus)sender).Mark.Replace("TK", ""))
+                                if(groupItem.lstCombineChanns[dd].channelNo == ((WaveForm.ChannelStatus)sender).Mark.Replace("TK", ""))
                                 {
                                     // An empty first result means this member has no saved
                                     // combined result yet, so defaults from AjustParameterCombine
@@ -559,7 +559,7 @@ namespace SELMEDOR
                                             {
                                                 for (int d = 0; d < groupItem.lstCombineChanns.Count; d++)
                                                 {
-                                                    if(strschannels[xxx].Equals(groupItem.lstCombineChanns[d].currentsignalchan))
+                                                    if(strschannels[xxx].Equals(groupItem.lstCombineChanns[d].channelNo))
                                                     {
                                                         for (int id = 0; id < MAXTKPARAM; id++)
                                                         {
@@ -678,7 +678,7 @@ namespace SELMEDOR
                                         {
                                             for (int d = 0; d < group.lstCombineChanns.Count; d++)
                                             {
-                                                if (strschannels[iii].Equals(group.lstCombineChanns[d].currentsignalchan))
+                                                if (strschannels[iii].Equals(group.lstCombineChanns[d].channelNo))
                                                 {
                                                     for (int id = 0; id < MAXTKPARAM; id++)
                                                     {

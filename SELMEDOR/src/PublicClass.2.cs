@@ -31,7 +31,7 @@ namespace SELMEDOR
         /// The single-channel sampling loop polls this before each read. When set, that capture
         /// returns false with oErrorCode 0, so a user stop can be told apart from a read failure.
         /// </summary>
-        public static Boolean signalChannelThreadStopFlag = false;
+        public static Boolean singleChannelThreadStopFlag = false;
         
         // 语言表
         public static System.Data.DataTable dtLanguage = null;
@@ -848,7 +848,7 @@ namespace SELMEDOR
                 // 读取数据1 没有按下的情况
                 for (index = 0; index < iReadCount; index++)
                 {
-                    if (!signalChannelThreadStopFlag)
+                    if (!singleChannelThreadStopFlag)
                     {
                         bRet = cmd_touch_singlechannel_read(out  iBaseLine, out  iRawData,out oErrorCode, out oErrorMsg);
                         if (bRet)
@@ -882,7 +882,7 @@ namespace SELMEDOR
                 // samples and 400–799 hold pressed ones.
                 for (index = iReadCount; index < iReadCount*2; index++)
                 {
-                    if (!signalChannelThreadStopFlag)
+                    if (!singleChannelThreadStopFlag)
                     {
                         bRet = cmd_touch_singlechannel_read(out   iBaseLine, out  iRawData,out  oErrorCode, out oErrorMsg);
                         if (bRet)

@@ -17,7 +17,7 @@ namespace SELMEDOR
         public static bool g_bSelectRD = false;
 
         public static bool multiChannelThreadStopFlag = false;
-        public static bool signalChannelThreadStopFlag = false;
+        public static bool singleChannelThreadStopFlag = false;
         
         public static DataTable dtLanguage = null;
         public static DataTable dtAnalyze = null;
@@ -582,7 +582,7 @@ namespace SELMEDOR
             return strError;
         }
 
-        #region Signal Channel Parts
+        #region Single Channel Parts
         /// <summary>
         /// 单通道固定下非组合通道调试工作
         /// </summary>
@@ -625,7 +625,7 @@ namespace SELMEDOR
                 iTemp = 0;
                 for (; iTemp < iReadCount; iTemp++)
                 {
-                    if (!signalChannelThreadStopFlag)
+                    if (!singleChannelThreadStopFlag)
                     {
                         bRet = cmd_touch_keydiagnosis_start((byte)(num + 1), out oErrorCode, out oErrorMsg);
                         if (bRet)
@@ -678,7 +678,7 @@ namespace SELMEDOR
                 iTemp = iReadCount;
                 for (; iTemp < iReadCount * 2; iTemp++)
                 {
-                    if (!signalChannelThreadStopFlag)
+                    if (!singleChannelThreadStopFlag)
                     {
                         bRet = cmd_touch_singlechannel_read(out BLine, out RData, out oErrorCode, out oErrorMsg);
                         if (bRet)
@@ -726,7 +726,7 @@ namespace SELMEDOR
                 iTemp = 0;
                 for (; iTemp < iReadCount; iTemp++)
                 {
-                    if (!signalChannelThreadStopFlag)
+                    if (!singleChannelThreadStopFlag)
                     {
                         bRet = cmd_touch_singlechannel_read(out BLine, out RData,out oErrorCode, out oErrorMsg);
                         if (bRet)
@@ -753,7 +753,7 @@ namespace SELMEDOR
                 iTemp = iReadCount;
                 for (; iTemp < iReadCount*2; iTemp++)
                 {
-                    if (!signalChannelThreadStopFlag)
+                    if (!singleChannelThreadStopFlag)
                     {
                         bRet = cmd_touch_singlechannel_read(out BLine, out RData, out oErrorCode, out oErrorMsg);
                         if (bRet)

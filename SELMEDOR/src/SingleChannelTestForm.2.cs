@@ -538,13 +538,13 @@ namespace SELMEDOR
                     // The stop flag is cleared before the thread starts, so a stop request left
                     // over from the previous run cannot end the new one.
                     td = new Thread(new ThreadStart(Running));
-                    PublicClass.signalChannelThreadStopFlag = false;
+                    PublicClass.singleChannelThreadStopFlag = false;
                     td.Start();
                     #endregion
                 }
                 else
                 {
-                    PublicClass.signalChannelThreadStopFlag = true;
+                    PublicClass.singleChannelThreadStopFlag = true;
                 }
 
             }

@@ -1278,13 +1278,13 @@ namespace SELMEDOR
 
                     // Cleared before the worker starts, since a previous stop or FormClosing
                     // leaves it set.
-                    PublicClass.signalChannelThreadStopFlag = false;
+                    PublicClass.singleChannelThreadStopFlag = false;
                     td = new Thread(new ThreadStart(Running));
                     td.Start();
                 }
                 else
                 {
-                    PublicClass.signalChannelThreadStopFlag = true;
+                    PublicClass.singleChannelThreadStopFlag = true;
                 }
             }
             catch (Exception e)
@@ -1450,7 +1450,7 @@ namespace SELMEDOR
         private void SingleChannelTestForm_FormClosing(object sender, FormClosingEventArgs e)
         {
             PublicClass.multiChannelThreadStopFlag = true;
-            PublicClass.signalChannelThreadStopFlag = true;
+            PublicClass.singleChannelThreadStopFlag = true;
         }
 
         /// <summary>
@@ -1459,7 +1459,7 @@ namespace SELMEDOR
         ~SingleChannelTestForm()
         {
             PublicClass.multiChannelThreadStopFlag = true;
-            PublicClass.signalChannelThreadStopFlag = true;
+            PublicClass.singleChannelThreadStopFlag = true;
         }
 
         protected override void Dispose(bool disposing)

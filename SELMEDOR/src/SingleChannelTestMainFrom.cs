@@ -51,7 +51,7 @@ namespace SELMEDOR
             // would raise is raised here. They are not closed: the main window reads their
             // results after the dialog returns.
             PublicClass.multiChannelThreadStopFlag = true;
-            PublicClass.signalChannelThreadStopFlag = true;
+            PublicClass.singleChannelThreadStopFlag = true;
         }
     }
 }

@@ -1386,9 +1386,9 @@ namespace SELMEDOR
                         setcmdbuffer[26] = vddbytes[0];
                         setcmdbuffer[27] = vddbytes[1];
 
-                        Byte[] ivdd = new Byte[2];
+                        Byte[] bReply = new Byte[2];
 
-                        if (!PublicClass.cmd_CombineChannels_Set(setcmdbuffer, out ivdd, out oErrorCode, out oErrorMsg))
+                        if (!PublicClass.cmd_CombineChannels_Set(setcmdbuffer, out bReply, out oErrorCode, out oErrorMsg))
                         {
                             return false;
                         }
@@ -1607,9 +1607,9 @@ namespace SELMEDOR
                         setcmdbuffer[26] = vddbytes[0];
                         setcmdbuffer[27] = vddbytes[1];
 
-                        Byte[] ivdd = new Byte[2];
+                        Byte[] bReply = new Byte[2];
 
-                        if (!PublicClass.cmd_CombineChannels_Set(setcmdbuffer, out ivdd, out oErrorCode, out oErrorMsg))
+                        if (!PublicClass.cmd_CombineChannels_Set(setcmdbuffer, out bReply, out oErrorCode, out oErrorMsg))
                         {
                             return false;
                         }
