@@ -132,8 +132,8 @@ namespace ProtocolAnalysis
                 //发送缓存区域分配
                 oSendBuf = new byte[iLen];
                 ZeroMemo(oSendBuf);
-                oSendBuf[0] = (byte)(0x00);//没有用
-                oSendBuf[1] = (byte)(cmdBuf);//命令
+                oSendBuf[0] = 0x00;//没有用
+                oSendBuf[1] = cmdBuf;//命令
 
                 // A null iSetValue, or one longer than 32 bytes, throws here. The exception is
                 // swallowed and false is returned with oSendBuf already non-null. An empty array
@@ -213,8 +213,8 @@ namespace ProtocolAnalysis
                 //发送缓存区域分配
                 oSendBuf = new byte[iLen];
                 ZeroMemo(oSendBuf);
-                oSendBuf[0] = (byte)(0x00);//没有用
-                oSendBuf[1] = (byte)(cmdBuf);//命令
+                oSendBuf[0] = 0x00;//没有用
+                oSendBuf[1] = cmdBuf;//命令
 
                 blnRet = true;
             }
@@ -240,8 +240,8 @@ namespace ProtocolAnalysis
                 //发送缓存区域分配
                 oSendBuf = new byte[iLen];
                 ZeroMemo(oSendBuf);
-                oSendBuf[0] = (byte)(0x00);//没有用
-                oSendBuf[1] = (byte)(cmdBuf);//命令
+                oSendBuf[0] = 0x00;//没有用
+                oSendBuf[1] = cmdBuf;//命令
 
                 blnRet = true;
             }
@@ -471,8 +471,8 @@ namespace ProtocolAnalysis
                 //发送缓存区域分配
                 oSendBuf = new byte[iLen];
                 ZeroMemo(oSendBuf);
-                oSendBuf[0] = (byte)(0x00);//没有用
-                oSendBuf[1] = (byte)(cmdBuf);//命令
+                oSendBuf[0] = 0x00;//没有用
+                oSendBuf[1] = cmdBuf;//命令
 
                 blnRet = true;
             }
@@ -498,8 +498,8 @@ namespace ProtocolAnalysis
                 //发送缓存区域分配
                 oSendBuf = new byte[iLen];
                 ZeroMemo(oSendBuf);
-                oSendBuf[0] = (byte)(0x00);//没有用
-                oSendBuf[1] = (byte)(cmdBuf);//命令
+                oSendBuf[0] = 0x00;//没有用
+                oSendBuf[1] = cmdBuf;//命令
 
                 blnRet = true;
             }
@@ -599,8 +599,8 @@ namespace ProtocolAnalysis
                 //发送缓存区域分配
                 oSendBuf = new byte[iLen];
                 ZeroMemo(oSendBuf);
-                oSendBuf[0] = (byte)(0x00);//没有用
-                oSendBuf[1] = (byte)(cmdBuf);//命令
+                oSendBuf[0] = 0x00;//没有用
+                oSendBuf[1] = cmdBuf;//命令
                 // The channel count goes in byte 2, and the rest of the frame stays zero.
                 oSendBuf[2] = (byte)TKchannelcount;//第几个
 
@@ -629,8 +629,8 @@ namespace ProtocolAnalysis
                 //发送缓存区域分配
                 oSendBuf = new byte[iLen];
                 ZeroMemo(oSendBuf);
-                oSendBuf[0] = (byte)(0x00);//没有用
-                oSendBuf[1] = (byte)(cmdBuf);//命令
+                oSendBuf[0] = 0x00;//没有用
+                oSendBuf[1] = cmdBuf;//命令
 
                 blnRet = true;
             }
@@ -656,8 +656,8 @@ namespace ProtocolAnalysis
                 //发送缓存区域分配
                 oSendBuf = new byte[iLen];
                 ZeroMemo(oSendBuf);
-                oSendBuf[0] = (byte)(0x00);//没有用
-                oSendBuf[1] = (byte)(cmdBuf);//命令          
+                oSendBuf[0] = 0x00;//没有用
+                oSendBuf[1] = cmdBuf;//命令          
 
                 blnRet = true;
             }
@@ -686,8 +686,8 @@ namespace ProtocolAnalysis
                 //发送缓存区域分配
                 oSendBuf = new byte[iLen];
                 ZeroMemo(oSendBuf);
-                oSendBuf[0] = (byte)(0x00);//没有用
-                oSendBuf[1] = (byte)(cmdBuf);//命令
+                oSendBuf[0] = 0x00;//没有用
+                oSendBuf[1] = cmdBuf;//命令
 
                 blnRet = true;
             }
@@ -724,8 +724,8 @@ namespace ProtocolAnalysis
                 //发送缓存区域分配
                 oSendBuf = new byte[iLen];
                 ZeroMemo(oSendBuf);
-                oSendBuf[0] = (byte)(0x00);//没有用
-                oSendBuf[1] = (byte)(cmdBuf);//命令
+                oSendBuf[0] = 0x00;//没有用
+                oSendBuf[1] = cmdBuf;//命令
 
                 blnRet = true;
             }
@@ -753,8 +753,8 @@ namespace ProtocolAnalysis
                 //发送缓存区域分配
                 oSendBuf = new byte[iLen];
                 ZeroMemo(oSendBuf);
-                oSendBuf[0] = (byte)(0x00);//没有用
-                oSendBuf[1] = (byte)(cmdBuf);//命令  
+                oSendBuf[0] = 0x00;//没有用
+                oSendBuf[1] = cmdBuf;//命令  
                 // The current Seq goes into the frame before the increment, so this frame carries
                 // the value Seq held on entry. Byte 3 is fixed at 0x01.
                 oSendBuf[2] = Seq;
@@ -841,8 +841,8 @@ namespace ProtocolAnalysis
                 //发送缓存区域分配
                 oSendBuf = new byte[iLen];
                 ZeroMemo(oSendBuf);
-                oSendBuf[0] = (byte)(0x00);//没有用
-                oSendBuf[1] = (byte)(cmdBuf);//命令
+                oSendBuf[0] = 0x00;//没有用
+                oSendBuf[1] = cmdBuf;//命令
                 oSendBuf[2] = 0xFF;
                 oSendBuf[3] = 0xFF;
                 oSendBuf[4] = 0x00;
@@ -884,8 +884,8 @@ namespace ProtocolAnalysis
                 //发送缓存区域分配
                 oSendBuf = new byte[iLen];
                 ZeroMemo(oSendBuf);
-                oSendBuf[0] = (byte)(0x00);//没有用
-                oSendBuf[1] = (byte)(cmdBuf);//命令  
+                oSendBuf[0] = 0x00;//没有用
+                oSendBuf[1] = cmdBuf;//命令  
                 oSendBuf[2] = Seq;
                 // Byte 3 packs the type into the high nibble and the action into the low nibble.
                 // Type 2 gives 0x0_, type 1 gives 0x1_ and any other value gives 0x2_. Start is 1,
@@ -924,8 +924,8 @@ namespace ProtocolAnalysis
                 //发送缓存区域分配
                 oSendBuf = new byte[iLen];
                 ZeroMemo(oSendBuf);
-                oSendBuf[0] = (byte)(0x00);//没有用
-                oSendBuf[1] = (byte)(cmdBuf);//命令  
+                oSendBuf[0] = 0x00;//没有用
+                oSendBuf[1] = cmdBuf;//命令  
                 oSendBuf[2] = Seq;
                 if (2 == type)
                     oSendBuf[3] = 0x03;
@@ -961,8 +961,8 @@ namespace ProtocolAnalysis
                 //发送缓存区域分配
                 oSendBuf = new byte[iLen];
                 ZeroMemo(oSendBuf);
-                oSendBuf[0] = (byte)(0x00);//没有用
-                oSendBuf[1] = (byte)(cmdBuf);//命令  
+                oSendBuf[0] = 0x00;//没有用
+                oSendBuf[1] = cmdBuf;//命令  
                 oSendBuf[2] = Seq;
                 if (2 == type)
                     oSendBuf[3] = 0x02;
@@ -1009,8 +1009,8 @@ namespace ProtocolAnalysis
                 //发送缓存区域分配
                 oSendBuf = new byte[iLen];
                 ZeroMemo(oSendBuf);
-                oSendBuf[0] = (byte)(0x00);//没有用
-                oSendBuf[1] = (byte)(cmdBuf);//命令  
+                oSendBuf[0] = 0x00;//没有用
+                oSendBuf[1] = cmdBuf;//命令  
                 oSendBuf[2] = Seq;
                 // Slider frames use the same nibble scheme, but only type 0 selects 0x2_. Every
                 // other type, including 2, selects 0x1_. Low nibble 1 is the scale setting here.
@@ -1055,8 +1055,8 @@ namespace ProtocolAnalysis
                 //发送缓存区域分配
                 oSendBuf = new byte[iLen];
                 ZeroMemo(oSendBuf);
-                oSendBuf[0] = (byte)(0x00);//没有用
-                oSendBuf[1] = (byte)(cmdBuf);//命令  
+                oSendBuf[0] = 0x00;//没有用
+                oSendBuf[1] = cmdBuf;//命令  
                 oSendBuf[2] = Seq;
                 // Low nibble 2 marks the slider read, so type 0 gives 0x22 and any other type
                 // gives 0x12.

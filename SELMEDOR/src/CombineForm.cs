@@ -305,8 +305,8 @@ namespace SELMEDOR
                 if (this.bSupportExpandParm == true)//如果支持扩展参数8和参数
                 {
                     // These two use the shown text directly, not the Tag mapping.
-                    byte par8 = Convert.ToByte(TKCmbs[5].Text.ToString());
-                    byte par8ch = Convert.ToByte(TKCmbs[6].Text.ToString());
+                    byte par8 = Convert.ToByte(TKCmbs[5].Text);
+                    byte par8ch = Convert.ToByte(TKCmbs[6].Text);
                     bts6[5] = (byte)((par8 & 0x0f));
                     bts6[5] |= (byte)((par8ch << 4) & 0xf0);
                 }

@@ -802,9 +802,9 @@ namespace SELMEDOR
             // The manual file is chosen by the ToolName language entry. Any other name opens
             // nothing.
             if ("RD" == PublicClass.GetLanguageInfor("ToolName"))
-                System.Diagnostics.Process.Start(Application.StartupPath.ToString() + "\\RD HighSensitive  Touch Key Tool User Manual.chm");
+                System.Diagnostics.Process.Start(Application.StartupPath + "\\RD HighSensitive  Touch Key Tool User Manual.chm");
             else if ("FENTALOR" == PublicClass.GetLanguageInfor("ToolName"))
-                System.Diagnostics.Process.Start(Application.StartupPath.ToString() + "\\FENTALOR HighSensitive  Touch Key Tool User Manual.chm");
+                System.Diagnostics.Process.Start(Application.StartupPath + "\\FENTALOR HighSensitive  Touch Key Tool User Manual.chm");
         }
 
         /// <summary>
@@ -843,7 +843,7 @@ namespace SELMEDOR
                             strMCUVerInfor = version;   //关于界面显示更新后的芯片库版本
                         }
                         #region 更新配置文件
-                        OptTxtFileClass optxtfileclass = new OptTxtFileClass(Application.StartupPath.ToString() + "\\TKlocal.txt");
+                        OptTxtFileClass optxtfileclass = new OptTxtFileClass(Application.StartupPath + "\\TKlocal.txt");
                         List<string> data = optxtfileclass.ReadParFromFile();
                         // Every line containing mcuversion is replaced. All other lines in
                         // TKlocal.txt are written back unchanged.

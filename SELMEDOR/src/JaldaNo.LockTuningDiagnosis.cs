@@ -364,8 +364,7 @@ namespace SELMEDOR
                                     bVBuff[11 + j * 4] = (byte)((iTemp & 0xFF000000) >> 24);
                                 }
 
-                                byte[] bCmdPara = new byte[2];
-                                bCmdPara = BitConverter.GetBytes(uParSetting[13]);
+                                byte[] bCmdPara = BitConverter.GetBytes(uParSetting[13]);
                                 bVBuff[26] = bCmdPara[0];
                                 bVBuff[27] = bCmdPara[1];
 
@@ -420,8 +419,7 @@ namespace SELMEDOR
                     bVBuff[13] = (byte)((fsChannelMask & 0x0000FF0000000000) >> 40);
                     bVBuff[14] = (byte)((fsChannelMask & 0x00FF000000000000) >> 48);
                     bVBuff[15] = (byte)((fsChannelMask & 0xFF00000000000000) >> 56);
-                    byte[] bCmdPara = new byte[2];
-                    bCmdPara = BitConverter.GetBytes(uParSetting[13]);
+                    byte[] bCmdPara = BitConverter.GetBytes(uParSetting[13]);
                     bVBuff[26] = bCmdPara[0];
                     bVBuff[27] = bCmdPara[1];
 
@@ -544,8 +542,7 @@ namespace SELMEDOR
                         bVBuff[7] = (byte)(listCombineChans.Count / 256);
 
                         byte[] bReply = new byte[2];
-                        byte[] bVBuff2 = new byte[2];
-                        bVBuff2 = BitConverter.GetBytes(uParSetting[13]);
+                        byte[] bVBuff2 = BitConverter.GetBytes(uParSetting[13]);
                         bVBuff[26] = bVBuff2[0];
                         bVBuff[27] = bVBuff2[1];
 
@@ -672,8 +669,7 @@ namespace SELMEDOR
                 bVBuff[9] = 0x00;
                 bVBuff[10] = 0x00;
                 bVBuff[11] = 0x00;
-                byte[] bCmdPara = new byte[2];
-                bCmdPara = BitConverter.GetBytes(uParSetting[13]);
+                byte[] bCmdPara = BitConverter.GetBytes(uParSetting[13]);
                 bVBuff[26] = bCmdPara[0];
                 bVBuff[27] = bCmdPara[1];
 
@@ -764,8 +760,7 @@ namespace SELMEDOR
                 bVBuff[13] = (byte)((channels & 0x0000FF0000000000) >> 40);
                 bVBuff[14] = (byte)((channels & 0x00FF000000000000) >> 48);
                 bVBuff[15] = (byte)((channels & 0xFF00000000000000) >> 56);
-                byte[] bCmdPara = new byte[2];
-                bCmdPara = BitConverter.GetBytes(uParSetting[13]);
+                byte[] bCmdPara = BitConverter.GetBytes(uParSetting[13]);
                 bVBuff[26] = bCmdPara[0];
                 bVBuff[27] = bCmdPara[1];
 

@@ -138,8 +138,8 @@ namespace SELMEDOR
                 cmsStr.Add(PublicClass.GetLanguageInfor("Button_Wheel_Test") + str);
                 foreach (string item in cmsStr)
                 {
-                    tsmt = new ToolStripMenuItem(item.ToString());
-                    tsmt.Name = item.ToString();
+                    tsmt = new ToolStripMenuItem(item);
+                    tsmt.Name = item;
                     // Handlers attach only when str is empty, because each item Name carries str
                     // as a suffix and is compared with the bare caption. Every caller shown passes
                     // "".

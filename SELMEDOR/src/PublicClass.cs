@@ -1662,10 +1662,10 @@ namespace SELMEDOR
             {
                 if (CheckDate())
                 {
-                    OptTxtFileClass optLocal = new OptTxtFileClass(Application.StartupPath.ToString() + "\\TKlocal.txt");
+                    OptTxtFileClass optLocal = new OptTxtFileClass(Application.StartupPath + "\\TKlocal.txt");
                     List<string> strLst = optLocal.ReadParFromFile();
 
-                    OptTxtFileClass optWeb = new OptTxtFileClass(Application.StartupPath.ToString() + "\\TKtoolsupdate.txt");
+                    OptTxtFileClass optWeb = new OptTxtFileClass(Application.StartupPath + "\\TKtoolsupdate.txt");
                     List<string> strWebLst = optWeb.ReadParFromFile();
 
                     GetVersion(strLst, out softver1, out softurl, out  mcuver1, out  mcuurl);
@@ -1738,7 +1738,7 @@ namespace SELMEDOR
             bool bRet = false;
             try
             {
-                OptTxtFileClass optLocal = new OptTxtFileClass(Application.StartupPath.ToString() + "\\TKlocal.txt");
+                OptTxtFileClass optLocal = new OptTxtFileClass(Application.StartupPath + "\\TKlocal.txt");
                 List<string> strLst = optLocal.ReadParFromFile();
                 for (int i = 0; i < strLst.Count; i++)
                 {

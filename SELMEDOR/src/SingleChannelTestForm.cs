@@ -1404,8 +1404,8 @@ namespace SELMEDOR
                 if (bSupportExpandParm)
                 {
                     //判断索引
-                    byte b1 = Convert.ToByte(TKCmbs[5].Text.ToString());//原地第一个图标的值
-                    byte b2 = Convert.ToByte(TKCmbs[6].Text.ToString());//原来第二个图标的值
+                    byte b1 = Convert.ToByte(TKCmbs[5].Text);//原地第一个图标的值
+                    byte b2 = Convert.ToByte(TKCmbs[6].Text);//原来第二个图标的值
                     //按位或 进行
                     byptLen6[5] = (byte)(b1 & 0x0F);//第一个3bit
                     byptLen6[5] |= (byte)((b2 << 4) & 0xF0);//第二个3bit

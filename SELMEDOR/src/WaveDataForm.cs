@@ -734,7 +734,7 @@ namespace SELMEDOR
             }
 
             // Each group covers 32 channels, so group g starts at channel g*32.
-            int statusno = (int)groupno * 32;
+            int statusno = groupno * 32;
 
             for (int i = 4; i < keystatusData.Length; i++)
             {
@@ -744,7 +744,7 @@ namespace SELMEDOR
                     // 0 of byte 7 is channel groupno*32, and bit 7 of byte 4 is groupno*32+31. For
                     // example, with an 8-byte reply and groupno 1, bit 2 of byte 6 marks channel
                     // 42.
-                    bool pressed = ((keystatusData[4 + 4 * (i / 4 + 1) - 1 - i] & m) != 0) ? true : false;
+                    bool pressed = (keystatusData[4 + 4 * (i / 4 + 1) - 1 - i] & m) != 0;
                     // Only pressed channels are recorded, each once. timer1_Tick empties the list
                     // after it has shown it.
                     if (pressed) if(!chanstatuslist.Contains(statusno))chanstatuslist.Add(statusno);
@@ -1079,13 +1079,13 @@ namespace SELMEDOR
                         {
                             // Channel numbers are parsed back from the box text, so the "TK<n>"
                             // labels set in the constructor must keep that form.
-                            lst1.Add(Convert.ToInt32(chk.Text.ToString().Replace("TK", "")));
+                            lst1.Add(Convert.ToInt32(chk.Text.Replace("TK", "")));
                             listChannle.Add(chk.Text);
                             // lst2 records where each selected channel sits in iCHS. That position
                             // indexes the reply pairs, gates and Lstbts6.
                             for (int i = 0; i < iCHS.Length; i++)
                             {
-                                if (Convert.ToInt32(chk.Text.ToString().Replace("TK", "")) == iCHS[i])
+                                if (Convert.ToInt32(chk.Text.Replace("TK", "")) == iCHS[i])
                                 {
                                     lst2.Add(i);
                                     break;
@@ -1210,14 +1210,14 @@ namespace SELMEDOR
                 else
                 {
                     DateTime dt = DateTime.Now;
-                    TimeSpan ts = (TimeSpan)(DateTime.Now - dt);
+                    TimeSpan ts = DateTime.Now - dt;
                     keystatusThreadRun = false;
                     // Waits up to 5 s, polling every 20 ms, for the reader to see
                     // keystatusThreadRun false before the stop command goes out. The UI thread is
                     // blocked meanwhile.
                     while (keystatusThread != null && keystatusThread.IsAlive && ts.TotalSeconds <= 5)
                     {
-                        ts = (TimeSpan)(DateTime.Now - dt);
+                        ts = DateTime.Now - dt;
                         Thread.Sleep(20);
                     }
                     // iSelChs is rebuilt from the check boxes on the next Start.

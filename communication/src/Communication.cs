@@ -259,9 +259,7 @@ namespace communication
                         }
                     }
                     catch { }
-                    DateTime MyNow = DateTime.Now;
-                    TimeSpan TSpn = MyNow - MyTimeOutStar;
-                    if (TSpn.TotalSeconds > DelayTimeSeconds)
+                    if ((DateTime.Now - MyTimeOutStar).TotalSeconds > DelayTimeSeconds)
                     {
                          ErrorCode = 32;
                          break;
@@ -329,9 +327,7 @@ namespace communication
                         }
                     }
                     catch { }
-                     DateTime MyNow = DateTime.Now;
-                    TimeSpan TSpn = MyNow - MyTimeOutStar;
-                    if (TSpn.TotalSeconds > DelayTimeSeconds)
+                    if ((DateTime.Now - MyTimeOutStar).TotalSeconds > DelayTimeSeconds)
                     {
                          ErrorCode = 32;
                          break;
@@ -469,9 +465,7 @@ namespace communication
                             result = false;
                             break;
                         }
-                        DateTime MyNow = DateTime.Now;
-                        TimeSpan TSpn = MyNow - MyTimeOutStar;
-                        if (TSpn.TotalSeconds > DelayTimeSeconds)
+                        if ((DateTime.Now - MyTimeOutStar).TotalSeconds > DelayTimeSeconds)
                         {
                             ErrorCode = 32;
                             result = false;
