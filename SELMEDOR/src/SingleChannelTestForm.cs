@@ -1428,12 +1428,12 @@ namespace SELMEDOR
             // resource next to the executable, since a missing file is not caught here.
             if ("RD" == PublicClass.GetLanguageInfor("ToolName"))
             {
-                //winnfom名称和任务栏图标
+                //winform名称和任务栏图标
                 this.Icon = new System.Drawing.Icon(exePath + @"\resource\logo.ico");
             }
             else if("FENTALOR" == PublicClass.GetLanguageInfor("ToolName"))
             {
-                //winnfom名称和任务栏图标
+                //winform名称和任务栏图标
                 this.Icon = new System.Drawing.Icon(exePath + @"\resource\my.ico");
             }
             else
