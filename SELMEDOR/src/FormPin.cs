@@ -660,21 +660,17 @@ namespace SELMEDOR
                         // channelNo is "1" and "3".
                         for (int j = 0; j < strChans.Length; j++)
                         {
-                            bool isValid = false;
-                            if (!isValid)
+                            CombineChannels combineChannels = new CombineChannels();
+                            combineChannels.bAdjustedSucc = false;
+                            combineChannels.channels = g_mainfrm.listCombineChans[i].channels;
+                            combineChannels.channelNo = strChans[j];
+                            combineChannels.groupno = g_mainfrm.listCombineChans[i].groupno;
+                            combineChannels.name = g_mainfrm.listCombineChans[i].name;
+                            for (int n = 0; n < g_mainfrm.MAXTKPARAM; n++)
                             {
-                                CombineChannels combineChannels = new CombineChannels();
-                                combineChannels.bAdjustedSucc = false;
-                                combineChannels.channels = g_mainfrm.listCombineChans[i].channels;
-                                combineChannels.channelNo = strChans[j];
-                                combineChannels.groupno = g_mainfrm.listCombineChans[i].groupno;
-                                combineChannels.name = g_mainfrm.listCombineChans[i].name;
-                                for (int n = 0; n < g_mainfrm.MAXTKPARAM; n++)
-                                {
-                                    combineChannels.lstCombineResult.Add("");
-                                }
-                                g_mainfrm.listCombineChans[i].lstCombineChanns.Add(combineChannels);
+                                combineChannels.lstCombineResult.Add("");
                             }
+                            g_mainfrm.listCombineChans[i].lstCombineChanns.Add(combineChannels);
                         }
                     }
                 }
