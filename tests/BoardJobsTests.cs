@@ -23,8 +23,13 @@ namespace tests
                 tune?.Invoke(main);
                 var btn = Ui.Get<Button>(frm, "sig_btn_StartStop");
                 string idle = btn.Text;
-                btn.PerformClick();
-                Ui.Pump(() => btn.Text == idle, 30000);
+                Control.CheckForIllegalCrossThreadCalls = true;                    // 调试线程只经界面线程改控件
+                try
+                {
+                    btn.PerformClick();
+                    Ui.Pump(() => btn.Text == idle, 30000);
+                }
+                finally { Control.CheckForIllegalCrossThreadCalls = false; }
                 m.Close();
             });
             main.Dispose();   // 其中窗体的终结器会置停止标志

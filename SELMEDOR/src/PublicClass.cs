@@ -718,7 +718,7 @@ namespace SELMEDOR
                 ushort RData = 0;
 
                 strInfo = GetLanguageInfor("sig_step1");
-                lab.ForeColor = Color.Black;
+                lab.Invoke(new Action(() => lab.ForeColor = Color.Black));
                 ShowInformation(lab, strInfo);
                 Thread.Sleep(iDelayTime);
                 ShowInformation(lab, strInfo + GetLanguageInfor("sig_reading"));
@@ -745,7 +745,7 @@ namespace SELMEDOR
                         return false;
                     }
                 }
-                lab.ForeColor = Color.Red;
+                lab.Invoke(new Action(() => lab.ForeColor = Color.Red));
                 strInfo = GetLanguageInfor("sig_step2");
                 ShowInformation(lab, strInfo);
                 Thread.Sleep(iDelayTime);
@@ -903,7 +903,7 @@ namespace SELMEDOR
                 ushort[] BLine = null;
                 ushort[] RData = null;
                 strInfo = GetLanguageInfor("sig_step1");
-                lab.ForeColor = Color.Black;
+                lab.Invoke(new Action(() => lab.ForeColor = Color.Black));
                 ShowInformation(lab, strInfo);
                 Thread.Sleep(iDelayTime);
                 ShowInformation(lab, strInfo + GetLanguageInfor("sig_reading"));
@@ -950,7 +950,7 @@ namespace SELMEDOR
                         return false;
                     }
                 }
-                lab.ForeColor = Color.Red;
+                lab.Invoke(new Action(() => lab.ForeColor = Color.Red));
                 strInfo = GetLanguageInfor("sig_step2");
                 ShowInformation(lab, strInfo);
                 Thread.Sleep(iDelayTime);

@@ -323,7 +323,8 @@ namespace SELMEDOR
 
         #region 算法线程
         /// <summary>
-        /// This runs on thread td, not on the UI thread. When the test succeeds, the channel ends
+        /// This runs on thread td, not on the UI thread; the display runs on the UI thread through
+        /// Invoke. When the test succeeds, the channel ends
         /// green if every check passes and red if any fails. When the test fails, it ends yellow.
         /// In both cases the stop command is still sent to the chip.
         /// </summary>
@@ -352,6 +353,8 @@ namespace SELMEDOR
                             if (oErrorCode!=0)
                                 MessageBox.Show(PublicClass.GetoErrorCodeInfor(oErrorCode) + oErrorCode);
                         }
+                        this.Invoke(new MethodInvoker(delegate ()
+                        {
                         // The value returned by the stop command is shown in TKCmb_5, and line 320
                         // then feeds it to the algorithm as its sixth value.
                         TKCmb_5.Text = tkvalue.ToString();
@@ -452,6 +455,7 @@ namespace SELMEDOR
                         this.GetResult();
                         strInformation = PublicClass.GetLanguageInfor("sig_step5");
                         this.ShowInformation(strInformation);
+                        }));
                     }
                     else
                     {
@@ -465,10 +469,13 @@ namespace SELMEDOR
                             if (oErrorCode != 0)
                                 MessageBox.Show(PublicClass.GetoErrorCodeInfor(oErrorCode) + oErrorCode);
                         }
+                        this.Invoke(new MethodInvoker(delegate ()
+                        {
                         timer_Status.Enabled = false;
 
                         this.SetChannelColor(System.Drawing.Color.Yellow);
                         sig_btn_StartStop.Text = PublicClass.GetLanguageInfor(sig_btn_StartStop.Name + "1");
+                        }));
 
                         
                     }

@@ -473,7 +473,8 @@ namespace SELMEDOR
         }
         /// <summary>
         /// Runs on the worker thread started by BtnStarStopFunc. The sequence is capture, stop
-        /// command, analysis, display, then GetResult so the main form can read retStrs.
+        /// command, analysis, display, then GetResult so the main form can read retStrs. The
+        /// analysis, display and GetResult run on the UI thread through Invoke.
         /// </summary>
         private void Running()
         {
@@ -501,6 +502,8 @@ namespace SELMEDOR
                         if (!bDone && oErrorCode != 0)
                             MessageBox.Show(PublicClass.GetoErrorCodeInfor(oErrorCode) + oErrorCode);
 
+                        this.Invoke(new MethodInvoker(delegate ()
+                        {
                         // The HA returned by the stop command must reach TKTxt_12 before
                         // TKCFGvalue6 is read from it below. The sixth result value later
                         // overwrites it.
@@ -638,6 +641,7 @@ namespace SELMEDOR
 
                         //把调试值回传给主界面
                         GetResult();
+                        }));
                     }
                     //没调试成功
                     else
@@ -647,9 +651,12 @@ namespace SELMEDOR
                         if (!bDone && oErrorCode != 0)
                             MessageBox.Show(PublicClass.GetoErrorCodeInfor(oErrorCode) + oErrorCode);
 
+                        this.Invoke(new MethodInvoker(delegate ()
+                        {
                         timer_Status.Enabled = false;
                         SetChannelColor(System.Drawing.Color.Yellow);
                         sig_btn_StartStop.Text = PublicClass.GetLanguageInfor(sig_btn_StartStop.Name + "1");
+                        }));
 
                     }
                 }
@@ -664,11 +671,18 @@ namespace SELMEDOR
 
         private void SigleChannelTestAndCombineRunning()
         {
-            SigleChannelTestAndCombine();
+            // 调试中关闭窗口后 Invoke 会失败，此时结果已无处显示
+            try
+            {
+                SigleChannelTestAndCombine();
+            }
+            catch (Exception)
+            {
+            }
         }
 
         /// <summary>
-        /// 单通道与组合通道一起调试
+        /// 单通道与组合通道一起调试（在工作线程中运行，界面控件经 Invoke 在界面线程中读写）
         /// </summary>
         private bool SigleChannelTestAndCombine()
         {
@@ -714,13 +728,18 @@ namespace SELMEDOR
             {
                 MessageBox.Show(PublicClass.GetoErrorCodeInfor(oErrorCode) + oErrorMsg);
                 PublicClass.cmd_touch_keydiagnosis_stop(out oErrorCode, out oErrorMsg);
+                this.Invoke(new MethodInvoker(delegate ()
+                {
                 timer_Status.Enabled = false;
                 sig_btn_StartStop.Text = PublicClass.GetLanguageInfor(sig_btn_StartStop.Name + "1");
+                }));
                 return bDone;
             }
 
             // Index 0 is this form's own channel, numbered from lab_TK. Index i ≥ 1 is group i -
             // 1. Its CombineForm must sit on tab page i of the main form.
+            this.Invoke(new MethodInvoker(delegate ()
+            {
             for (int i = 0; i < chcount; i++)
             {
                 List<byte[]> byPar = null;
@@ -760,6 +779,7 @@ namespace SELMEDOR
                     }
                 }
             }
+            }));
             ushort[][] BaseLines = new ushort[chcount][];
             ushort[][] RawDatas = new ushort[chcount][];
             BaseLines = new ushort[chcount][];
@@ -836,8 +856,11 @@ namespace SELMEDOR
                     {
                         MessageBox.Show(PublicClass.GetoErrorCodeInfor(oErrorCode) + oErrorMsg);
                         PublicClass.cmd_touch_keydiagnosis_stop(out oErrorCode, out oErrorMsg);
+                        this.Invoke(new MethodInvoker(delegate ()
+                        {
                         timer_Status.Enabled = false;
                         sig_btn_StartStop.Text = PublicClass.GetLanguageInfor(sig_btn_StartStop.Name + "1");
+                        }));
                         return bDone;
                     }
 
@@ -864,6 +887,8 @@ namespace SELMEDOR
                     bDone = PublicClass.cmd_touch_keydiagnosis_stop(out oErrorCode, out oErrorMsg);
                     // Channel order matches the setting loop above. bResult ends up holding the
                     // result of the last channel computed.
+                    this.Invoke(new MethodInvoker(delegate ()
+                    {
                     if (AjustParameterLst.Count != 0)
                     {
                         for (int i = 0; i < AjustParameterLst.Count; i++)
@@ -884,13 +909,17 @@ namespace SELMEDOR
                             }
                         }
                     }
+                    }));
                 }
                 else
                 {
                     MessageBox.Show(PublicClass.GetoErrorCodeInfor(oErrorCode) + oErrorMsg);
                     PublicClass.cmd_touch_keydiagnosis_stop(out oErrorCode, out oErrorMsg);
+                    this.Invoke(new MethodInvoker(delegate ()
+                    {
                     timer_Status.Enabled = false;
                     sig_btn_StartStop.Text = PublicClass.GetLanguageInfor(sig_btn_StartStop.Name + "1");
+                    }));
                 }
             }
             else
@@ -901,9 +930,12 @@ namespace SELMEDOR
                     MessageBox.Show(PublicClass.GetoErrorCodeInfor(oErrorCode) + oErrorCode);
                 if (!bDone && oErrorCode != 0)
                     MessageBox.Show(PublicClass.GetoErrorCodeInfor(oErrorCode) + oErrorCode);
+                this.Invoke(new MethodInvoker(delegate ()
+                {
                 timer_Status.Enabled = false;
                 SetChannelColor(System.Drawing.Color.Yellow);
                 sig_btn_StartStop.Text = PublicClass.GetLanguageInfor(sig_btn_StartStop.Name + "1");
+                }));
                 return bDone;
             }
 
