@@ -46,6 +46,10 @@ namespace USBHIDControl
             }
         }
 
+        /// <summary>Only tests set it: the board takes that many more frames without answering,
+        /// as when a report is lost.</summary>
+        public static int Unanswered;
+
         public string[] GetDeviceList()
         {
             return attached ? new string[] { BoardPath } : new string[0];
@@ -71,6 +75,7 @@ namespace USBHIDControl
             lock (openDevices) open = openDevices.Contains(this);
             if (!open) { err = "device not open"; return false; }
             if (frame == null || frame.Length != 34) { err = "output report must be 34 bytes"; return false; }
+            lock (outbox) if (Unanswered > 0) { Unanswered--; return true; }
             List<byte[]> replies = Board.Answer(frame);
             lock (outbox)
             {

@@ -67,7 +67,7 @@ namespace tests
         {
             using (var f = Locked(false, "1"))
             {
-                string[] names = null; List<string[]> rows = null; bool sampling = false; Thread reader = null;
+                string[] names = null; List<string[]> rows = null; bool sampling = false; Thread reader = null; List<double> xs = null;
                 Ui.Modal(() => Ui.Call(f, "cs_Click", Ui.Squares(f)[0], EventArgs.Empty), m =>
                 {
                     Ui.Modal(() => Ui.Call(((SingleChannelTestMainFrom)m).GetTab().TabPages[0].Controls[0], "btn_WaveData_Click", null, EventArgs.Empty), w =>
@@ -76,6 +76,7 @@ namespace tests
                         var csv = Ui.Get<List<string[]>>(w, "lstCSVData");
                         Ui.Pump(() => csv.Skip(2).Any(r => int.Parse(r[2]) > 100), 30000);   // 触摸段
                         names = Names(w, "chartControl1");
+                        xs = Ui.Get<ChartControl>(w, "chartControl1").Series[0].Points.Select(p => Ui.Get<double>(p, "X")).ToList();
                         rows = csv.Skip(2).ToList();
                         sampling = Ui.Board("single") != null;
                         reader = Ui.Get<Thread>(w, "keystatusThread");
@@ -84,6 +85,7 @@ namespace tests
                     m.Close();
                 });
                 Assert.Equal(new[] { "TK1_RD", "TK1_BL" }, names);
+                Assert.Equal(xs.Count, xs.Distinct().Count());                      // 同一次刷新的各点按间隔分开
                 Assert.True(sampling);
                 Assert.All(rows, r => Assert.Equal(int.Parse(r[0]) - int.Parse(r[1]), int.Parse(r[2])));
                 Assert.Single(rows.Select(r => r[1]).Distinct());                 // 基线不随触摸变化
@@ -91,6 +93,43 @@ namespace tests
                 Assert.Contains(rows, r => int.Parse(r[2]) < 50);
                 Assert.False(reader.IsAlive);                                       // 关闭即停止读取
                 Assert.Null(Ui.Board("single"));                                    // 并发送停止命令
+            }
+        }
+
+        // 一次读取失败（应答丢失）跳过该次、不记 0；连续两次失败（板拔出）提示并关闭窗口
+        [Fact]
+        public void WaveformSkipsOneFailedReadAndClosesAfterTwo()
+        {
+            using (var f = Locked(false, "1"))
+            {
+                List<string> said = null; bool zeroRow = true, running = false, visible = true;
+                Ui.Modal(() => Ui.Call(f, "cs_Click", Ui.Squares(f)[0], EventArgs.Empty), m =>
+                {
+                    Ui.Modal(() => Ui.Call(((SingleChannelTestMainFrom)m).GetTab().TabPages[0].Controls[0], "btn_WaveData_Click", null, EventArgs.Empty), w =>
+                    {
+                        Ui.Call(w, "wave_btn_StartStop_Click", null, EventArgs.Empty);
+                        var csv = Ui.Get<List<string[]>>(w, "lstCSVData");
+                        Ui.Pump(() => csv.Count > 10, 30000);
+                        USBHIDControl.USBHID.Unanswered = 1;
+                        Ui.Pump(() => false, 6000);                                 // 读取超时为 5 s
+                        int n = csv.Count;
+                        Ui.Pump(() => csv.Count > n + 10, 30000);
+                        zeroRow = csv.Skip(2).Any(r => r[0] == "0");
+                        running = Ui.Get<bool>(w, "keystatusThreadRun");
+                        try
+                        {
+                            said = Ui.Modal(() => { USBHIDControl.USBHID.Attached = false; Ui.Pump(() => !w.Visible, 30000); }, b => b.Close());
+                        }
+                        finally { USBHIDControl.USBHID.Attached = true; }
+                        visible = w.Visible;
+                        if (visible) w.Close();
+                    });
+                    m.Close();
+                });
+                Assert.False(zeroRow);
+                Assert.True(running);
+                Assert.Single(said);
+                Assert.False(visible);
             }
         }
 
@@ -102,7 +141,7 @@ namespace tests
                 Assert.True(Ui.Get<Button>(f, "aj_btn_WaveForm").Enabled);
                 List<string> boxes;
                 string idle = null, lines = null; string[] names = null, cols = null; bool pressed = false, diffShown = true;
-                int rows = 0, gate = 0, cleared = -1; object diag = 1;
+                int rows = 0, gate = 0, cleared = -1; object diag = 1; Exception resizeError = null;
                 using (Boxes(out boxes))
                 {
                     Ui.Modal(() => Ui.Call(f, "aj_btn_WaveForm_Click", null, EventArgs.Empty), w =>
@@ -114,6 +153,7 @@ namespace tests
                         idle += start.Text;
                         Ui.Get<CheckBox[]>(w, "chks")[1].Checked = true;
                         Ui.Get<ComboBox>(w, "cmb_Infor").SelectedIndex = 2;                // Differ
+                        resizeError = Record.Exception(() => w.Width += 20);              // 首次开始前改变大小
                         Ui.Call(w, "wave_btn_StartStop_Click", null, EventArgs.Empty);
                         var keys = Ui.Get<Panel>(w, "panel_showbtnstatus");
                         Ui.Pump(() => pressed = keys.Controls.OfType<Channel>().Any(c => c.Mark == "TK1"), 30000);
@@ -133,6 +173,7 @@ namespace tests
                     });
                 }
                 Assert.Equal("StartStart", idle);
+                Assert.Null(resizeError);
                 Assert.Equal(new[] { "Select channels first!" }, boxes);
                 Assert.Equal(new[] { "TK1_DF" }, names);
                 Assert.True(gate > 0);
@@ -212,6 +253,9 @@ namespace tests
             {
                 List<string> boxes;
                 var seen = new HashSet<string>();
+                Control.CheckForIllegalCrossThreadCalls = true;                    // 读取线程只经界面线程改控件
+                try
+                {
                 using (Boxes(out boxes))
                 foreach (int type in new[] { 0, 1 })
                 {
@@ -238,6 +282,8 @@ namespace tests
                     s.Close();
                     boxes.Add("|");
                 }
+                }
+                finally { Control.CheckForIllegalCrossThreadCalls = false; }
                 Assert.Superset(new HashSet<string> { "0:20/40", "0:40/40", "1:12" }, seen);
                 string order = "Select the slider or wheel channels in order first!", running = "The test is running. Stop it before closing the window!";
                 Assert.Equal(new[] { "ScaleError!", order, running, "|", "ScaleError!", order, running, "|" }, boxes);

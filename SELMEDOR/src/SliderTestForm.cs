@@ -603,7 +603,8 @@ namespace SELMEDOR
         /// <summary>
         /// This runs on its own thread. It sends key thresholds, then the channel order and scale,
         /// then polls the position until the flag is cleared or a read fails. Every early exit puts
-        /// the buttons, the scale box and the pin labels back to idle.
+        /// the buttons, the scale box and the pin labels back to idle. Controls are read and
+        /// written only through Invoke, on the UI thread.
         /// </summary>
         private void ScaleStatusRunning()
         {
@@ -611,6 +612,8 @@ namespace SELMEDOR
             // It only restores the idle UI.
             if (!sliderstatusThreadIsRun)
             {
+                this.Invoke(new MethodInvoker(delegate ()
+                {
                 this.button_StartOrStop.Text = PublicClass.GetLanguageInfor("wave_btn_startstop1");
 
                 sliderstatusThreadIsRun = false;
@@ -624,6 +627,7 @@ namespace SELMEDOR
                     this.tb_scale_wheel.Enabled = true;
                 }
                 OperateLabelControl(true);
+                }));
             }
             else
             {
@@ -634,10 +638,13 @@ namespace SELMEDOR
                 DateTime Timing = DateTime.Now;
                 TimeSpan ts;
                 string ScaleSet = "";
+                this.Invoke(new MethodInvoker(delegate ()
+                {
                 if (0 == testType)
                     ScaleSet = this.textBox_scale.Text;
                 else
                     ScaleSet = this.tb_scale_wheel.Text;
+                }));
                 int curScale = 0;//当前值
                 int endScale=0;
                 int perScale = 0;//每次设定的值 等分
@@ -665,6 +672,8 @@ namespace SELMEDOR
                 if (count <= 0 || lstChannelTestResult == null || lstChannelTestResult.Count == 0)
                 {
                     MessageBox.Show(PublicClass.GetLanguageInfor("Slider_Order"));
+                    this.Invoke(new MethodInvoker(delegate ()
+                    {
                     this.button_StartOrStop.Text = PublicClass.GetLanguageInfor("wave_btn_startstop1");
 
                     sliderstatusThreadIsRun = false;
@@ -678,6 +687,7 @@ namespace SELMEDOR
                         this.tb_scale_wheel.Enabled = true;
                     }
                     OperateLabelControl(true);
+                    }));
                     return;
                 }
                 // Thresholds are packed two bytes per key in list order, high byte first, so bt
@@ -761,6 +771,8 @@ namespace SELMEDOR
                 if (!bResult)
                 {
                     MessageBox.Show(PublicClass.GetoErrorCodeInfor(err));
+                    this.Invoke(new MethodInvoker(delegate ()
+                    {
                     this.button_StartOrStop.Text = PublicClass.GetLanguageInfor("wave_btn_startstop1");
 
                     sliderstatusThreadIsRun = false;
@@ -774,6 +786,7 @@ namespace SELMEDOR
                         this.tb_scale_wheel.Enabled = true;
                     }
                     OperateLabelControl(true);
+                    }));
                     return;
                 }
                 // The channel order sent to the device follows channelLst order, which is the
@@ -803,8 +816,11 @@ namespace SELMEDOR
                     // progress step. For example, a scale of 40 with 4 channels gives a step of
                     // 10. A scale above 255 is truncated when cast to a byte for the device.
                     perScale = Convert.ToInt32(ScaleSet) / count;
+                    this.Invoke(new MethodInvoker(delegate ()
+                    {
                     this.progressBar1.Maximum = Convert.ToInt32(ScaleSet);
                     this.progressBar1.Step = perScale;
+                    }));
                     bResult = PublicClass.cmd_slider_scale_Set(testType, channelsArray, (byte)count, (byte)Convert.ToInt32(ScaleSet), out data, out err, out errString);
                 }
                 else
@@ -814,6 +830,8 @@ namespace SELMEDOR
                 if (data == null || !bResult)
                 {
                     MessageBox.Show(PublicClass.GetoErrorCodeInfor(err));
+                    this.Invoke(new MethodInvoker(delegate ()
+                    {
                     this.button_StartOrStop.Text = PublicClass.GetLanguageInfor("wave_btn_startstop1");
 
                     sliderstatusThreadIsRun = false;
@@ -827,6 +845,7 @@ namespace SELMEDOR
                         this.tb_scale_wheel.Enabled = true;
                     }
                     OperateLabelControl(true);
+                    }));
                     return;
                 }
                 else
@@ -838,6 +857,8 @@ namespace SELMEDOR
                         if (!sliderstatusThreadIsRun)
                         {
 
+                            this.Invoke(new MethodInvoker(delegate ()
+                            {
                             this.button_StartOrStop.Text = PublicClass.GetLanguageInfor("wave_btn_startstop1");
                             OperateLabelControl(true);
                             this.button_reset.Enabled = true;
@@ -849,6 +870,7 @@ namespace SELMEDOR
                             {
                                 this.tb_scale_wheel.Enabled = true;
                             }
+                            }));
                             break;
 
                         }
@@ -922,6 +944,8 @@ namespace SELMEDOR
                                     if (lastCount != curScale)
                                     {
 
+                                        this.Invoke(new MethodInvoker(delegate ()
+                                        {
                                         if (this.bWheelDirection)//逆时针
                                         {
                                             this.pictureBox2.Text = curScale.ToString();
@@ -973,6 +997,7 @@ namespace SELMEDOR
                                             Pen pen = new Pen(new SolidBrush(Color.Black), 2);
                                             g.DrawEllipse(pen, pictureBox2.ClientRectangle);
                                         }
+                                        }));
                                         Application.DoEvents();
                                         lastCount = curScale;
                                     }
@@ -982,6 +1007,8 @@ namespace SELMEDOR
                             {
                               
                                 MessageBox.Show(PublicClass.GetLanguageInfor("Slider_Order"));
+                                this.Invoke(new MethodInvoker(delegate ()
+                                {
                                 this.button_StartOrStop.Text = PublicClass.GetLanguageInfor("wave_btn_startstop1");
 
                                 this.sliderstatusThreadIsRun = false;
@@ -995,6 +1022,7 @@ namespace SELMEDOR
                                     tb_scale_wheel.Enabled = true;
                                 }
                                 OperateLabelControl(true);
+                                }));
                                 break;
                             }
                             Thread.Sleep(10);
@@ -1015,10 +1043,13 @@ namespace SELMEDOR
             string errString = "";
             DateTime Timing = DateTime.Now;
             string ScaleSet = "";
+            this.Invoke(new MethodInvoker(delegate ()
+            {
             if (0 == testType)
                 ScaleSet = this.textBox_scale.Text;
             else
                 ScaleSet = this.tb_scale_wheel.Text;
+            }));
             int curScale = 0;//当前值
             int endScale = 0;
             int lastCount = 0;
@@ -1051,8 +1082,11 @@ namespace SELMEDOR
                 {
                     if (0 == testType)
                     {
+                        this.Invoke(new MethodInvoker(delegate ()
+                        {
                         this.progressBar1.Maximum = Convert.ToInt32(ScaleSet);
                         this.progressBar1.Step = Convert.ToInt32(ScaleSet) / count;
+                        }));
                     }
                     bResult = PublicClass.cmd_slider_scale_Set(testType, channelsArray, (byte)count, (byte)Convert.ToInt32(ScaleSet), out data, out err, out errString);
                     if (data == null || !bResult)
@@ -1095,6 +1129,8 @@ namespace SELMEDOR
                 Thread.Sleep(10);
             }
             // 恢复空闲状态
+            this.Invoke(new MethodInvoker(delegate ()
+            {
             this.button_StartOrStop.Text = PublicClass.GetLanguageInfor("wave_btn_startstop1");
             sliderstatusThreadIsRun = false;
             this.button_reset.Enabled = true;
@@ -1107,6 +1143,7 @@ namespace SELMEDOR
                 this.tb_scale_wheel.Enabled = true;
             }
             OperateLabelControl(true);
+            }));
         }
         /// <summary>
         /// Clearing the flag lets a polling loop that is still running exit on its next check.

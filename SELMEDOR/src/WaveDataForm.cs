@@ -378,16 +378,21 @@ namespace SELMEDOR
                         iExceptions++;
                         // Two failed reads in a row end the run and close the form, and any good
                         // read resets the count. bExecpExit tells FormClosed not to send the stop
-                        // command.
+                        // command. The timer, the message and the close run on the UI thread. A
+                        // single failed read gives no samples, so it is skipped.
                         if (iExceptions == 2)
                         {
+                            this.Invoke(new MethodInvoker(delegate ()
+                            {
                             timer_Test.Enabled = false;
                             bExecpExit = true;
                             MessageBox.Show(message);
                             this.Close();
+                            }));
                             keystatusThreadRun = false;
                             return;
                         }
+                        continue;
                     }
                     else iExceptions = 0;
 
@@ -566,7 +571,9 @@ namespace SELMEDOR
                     pointsToUpdate = new SeriesPoint[recvDatalist.Count];
                     for (int i = 0; i < recvDatalist.Count; i++)
                     {
-                        DateTime dt = currnetTime.AddMilliseconds(-1 * intervaltime);
+                        // The samples of one tick are spread evenly over the timer interval, the
+                        // newest one intervaltime before the tick.
+                        DateTime dt = currnetTime.AddMilliseconds(-1 * intervaltime - (double)timer_Test.Interval * (recvDatalist.Count - 1 - i) / recvDatalist.Count);
                         pointsToUpdate[i] = new SeriesPoint(dt, new double[] { recvDatalist[i].iDatas[j] });
 
                         bool badj = false;
@@ -627,7 +634,7 @@ namespace SELMEDOR
                         pointsToUpdate = new SeriesPoint[recvDatalist.Count];
                         for (int i = 0; i < recvDatalist.Count; i++)
                         {
-                            DateTime dt = currnetTime.AddMilliseconds(-1 * intervaltime);
+                            DateTime dt = currnetTime.AddMilliseconds(-1 * intervaltime - (double)timer_Test.Interval * (recvDatalist.Count - 1 - i) / recvDatalist.Count);
                             pointsToUpdate[i] = new SeriesPoint(dt, new double[] { recvDatalist[i].iDatas2[j] });
 
                             bool badj = false;
@@ -736,6 +743,8 @@ namespace SELMEDOR
             // Each group covers 32 channels, so group g starts at channel g*32.
             int statusno = groupno * 32;
 
+            // chanstatuslist is shown and cleared by timer1_Tick under the same mutex.
+            recvdatamutex.WaitOne();
             for (int i = 4; i < keystatusData.Length; i++)
             {
                 for (int j = 0, m = 1; j < 8; j++)
@@ -752,6 +761,7 @@ namespace SELMEDOR
                     statusno++;
                 }
             }
+            recvdatamutex.ReleaseMutex();
 
         }
 
@@ -2042,9 +2052,9 @@ namespace SELMEDOR
         private void ResizeChart()
         {
             // The split view is used only in multi mode with more than one channel, for
-            // RawData/BaseLine or for Differ with thresholds. iSelChsIdx must be set before this
-            // branch runs.
-            if ((String.Equals(cmb_Infor.Text, "RawData/BaseLine") || String.Equals(cmb_Infor.Text, "Differ")) && !bSingle)
+            // RawData/BaseLine or for Differ with thresholds. Before the first Start no channels
+            // are chosen (iSelChsIdx is null), and the single chart fills the panel.
+            if ((String.Equals(cmb_Infor.Text, "RawData/BaseLine") || String.Equals(cmb_Infor.Text, "Differ")) && !bSingle && iSelChsIdx != null)
             {
                 if (iSelChsIdx.Length == 1)
                 {
