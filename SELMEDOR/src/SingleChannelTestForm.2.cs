@@ -324,9 +324,9 @@ namespace SELMEDOR
         #region 算法线程
         /// <summary>
         /// This runs on thread td, not on the UI thread; the display runs on the UI thread through
-        /// Invoke. When the test succeeds, the channel ends
-        /// green if every check passes and red if any fails. When the test fails, it ends yellow.
-        /// In both cases the stop command is still sent to the chip.
+        /// Invoke. When the test succeeds, the channel ends green if every check passes and red if
+        /// any fails. When the test fails, it ends yellow. In both cases the stop command is still
+        /// sent to the chip.
         /// </summary>
         private void Running()
         {
